@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class AndroidBugFixes : MonoBehaviour {
+	// Use this for initialization
+	void Awake () {
+	}
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class FreeOffer : MonoBehaviour {
+	public static FreeOffer instance;
+
+	public static FreeOffer GetInstance()
+	{
+		return instance;
+	}
+
+	void start()
+		{
+		instance = this;
+		}
+	public void OnClick(){
+
+	}
+	public void ShowOfferWall(){
+
+	}
+	
+}

@@ -1,0 +1,19 @@
+/*
+ * Keeps its GameObject alive across scene loads and calls Messenger.Cleanup after every scene
+ * load.
+ */
+using UnityEngine;
+
+public sealed class MessengerHelper : MonoBehaviour
+{
+
+	void Awake()
+	{
+		DontDestroyOnLoad( gameObject );
+	}
+
+	public void OnLevelWasLoaded( int unused )
+	{
+		Messenger.Cleanup();
+	}
+}

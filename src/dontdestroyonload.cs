@@ -1,0 +1,10 @@
+/*
+ * Keeps the object carrying this component alive across scene loads.
+ */
+using UnityEngine;
+
+public class dontdestroyonload : MonoBehaviour {
+    void Awake() {
+        DontDestroyOnLoad(transform.gameObject);
+    }
+}
