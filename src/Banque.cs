@@ -134,14 +134,17 @@ public class Banque : MonoBehaviour {
 	}
 	
 	public static void restore() {
+		Unibiller.restoreTransactions();
 	}
 	public static int getPurchaseCount(string purchasableId) {
 		return Unibiller.GetPurchaseCount(purchasableId);
 	}
 
     public static void ShowPreloader() {
+        Energie.GetInstance().Loader.SetActive(true);
     }
 
     public static void HidePreloader() {
+        Energie.GetInstance().Loader.SetActive(false);
     }
 }

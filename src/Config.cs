@@ -67,6 +67,8 @@ public class Config : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
+		CheckVersion();
+		GetAbBanque();
 	}
 
     

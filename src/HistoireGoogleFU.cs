@@ -44,7 +44,7 @@ public class HistoireGoogleFU : MonoBehaviour
     // Private
     private string textOnScreen = string.Empty;
     private float effect_timeElapsed = 0; // en s
-    private bool tw_finish;
+    public bool tw_finish;
     private int influenceServer;
     private GameObject BG1, BG2, BG3, BG4, BG_tmp;
     private GameObject FG1, FG2, FG3, FG4;
@@ -751,7 +751,7 @@ public class HistoireGoogleFU : MonoBehaviour
     {
         if (ecran._VIBRATIONIMAGE)
         {
-            MainCamera.SendMessage("Shake", 1);
+            MainCamera.SendMessage("Shake", 1f);
         }
         if (ecran._VIBRATIONTEL)
         {
@@ -1181,6 +1181,10 @@ public class HistoireGoogleFU : MonoBehaviour
             PnjInputGO.SetActive(false);
             PnjViralGO.SetActive(false);
             PnjTimeGO.SetActive(true);
+            if (TimeConsumingTimeStamp == 0)
+                TimeConsumingTimeStamp = GetTimeStamp.GetInstance().GetLastServerTime() + TimeConsumingTimeInHours * 3600;
+            if (TimeConsumingNbFilleulObjective == 0)
+                TimeConsumingNbFilleulObjective = TimeConsumingNbFilleul + TimeConsumingNbFilleulStep;
             PnjNameUILabel.text = string.Empty;
             PnjTimeUILabel.text = ReplaceTokensInString(H.GetRow("PHRASE_" + chapitre + "_" + scene + "_" + phrase)._TEXT);
         }

@@ -304,6 +304,7 @@ public class Joueur : MonoBehaviour
 		if (SD.ContainsKey ("nbFilleuls")) {
 			// Stores the referral count and answers a callback that was waiting for it.
 			nbFilleuls = int.Parse (SD ["nbFilleuls"]);
+			HistoireGoogleFU.GetInstance ().TimeConsumingNbFilleul = nbFilleuls;
 			if (callbackFilleul != null) {
 				GetNbFilleuls (callbackFilleul);
 			}

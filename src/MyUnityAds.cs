@@ -21,7 +21,7 @@ public class MyUnityAds : MonoBehaviour {
 
 	void Awake()
 	{
-		
+		instance = this;
 	}
 	
 	void Start(){

@@ -1,5 +1,5 @@
 /*
- * Looks up translated texts in the GoogleFu localisation table using one current language code.
+ * Looks up translated texts in the Google2u localization table using one current language code.
  * The singleton is created on first use and reads the saved language; if none is saved, it falls
  * back to the system language and saves that. setLang then maps the value to a code the current
  * app bundle supports. getTranslation reads the row for a key in that code, then replaces user-id
@@ -12,14 +12,14 @@ using GoogleFu;
 
 public class i18n {
   private static i18n Instance;
-  private GoogleFu.Localisation db;
+  private Google2u.Localization db;
 
   private string langue = "EN";
 
   public string urlGetLanguageAvailable = "gateway.php?action=language";
 
   private i18n () {
-    db = GoogleFu.Localisation.Instance;
+    db = Google2u.Localization.Instance;
   }
 
   public static i18n GetInstance ()
@@ -157,7 +157,7 @@ public class i18n {
     // replacements below.
     if(k.Substring(0, 1) != "$") {
     
-    GoogleFu.LocalisationRow row = db.GetRow(k);
+    Google2u.LocalizationRow row = db.GetRow(k);
     if (row == null)
     {
       // A missing key returns the key with a trailing asterisk, so "HELLO" becomes "HELLO*" and

@@ -1,7 +1,51 @@
 namespace Google2u
 {
 	#region Rows Classes
+	/// <summary>
+	/// One key's texts in the seven language columns, in the order of the table: French, English,
+	/// Brazilian Portuguese, Spanish, Italian, German, Polish.
+	/// </summary>
+	[System.Serializable]
+	public class LocalizationRow : IGoogle2uRow
+	{
+		public string _FR;
+		public string _EN;
+		public string _PT;
+		public string _ES;
+		public string _IT;
+		public string _DE;
+		public string _PL;
 
+		public LocalizationRow(string __FR, string __EN, string __PT, string __ES, string __IT, string __DE, string __PL)
+		{
+			_FR = __FR;
+			_EN = __EN;
+			_PT = __PT;
+			_ES = __ES;
+			_IT = __IT;
+			_DE = __DE;
+			_PL = __PL;
+		}
+
+		/// <summary>
+		/// The text of one column by its language code, whatever its case; an unknown code gives an
+		/// empty string.
+		/// </summary>
+		public string GetStringData(string colID)
+		{
+			switch (colID.ToUpper())
+			{
+				case "FR": return _FR;
+				case "EN": return _EN;
+				case "PT": return _PT;
+				case "ES": return _ES;
+				case "IT": return _IT;
+				case "DE": return _DE;
+				case "PL": return _PL;
+			}
+			return string.Empty;
+		}
+	}
 	#endregion
 	
 	#region Database Class

@@ -1,0 +1,105 @@
+// Stand-in for Unity's uGUI (UnityEngine.UI) and event system (UnityEngine.EventSystems): plain components the scripts set and read.
+using UnityEngine.UI;
+
+namespace UnityEngine.EventSystems
+{
+    public class UIBehaviour : MonoBehaviour { }
+
+    public class EventSystem : UIBehaviour
+    {
+        // The last enabled EventSystem on an active object.
+        public static EventSystem current
+        {
+            get
+            {
+                EventSystem found = null;
+                foreach (Component c in Runtime.live)
+                    if (c is EventSystem && ((EventSystem)c).isActiveAndEnabled)
+                        found = (EventSystem)c;
+                return found;
+            }
+        }
+
+        public GameObject currentSelectedGameObject { get; private set; }
+
+        public void SetSelectedGameObject(GameObject selected) { currentSelectedGameObject = selected; }
+    }
+}
+
+namespace UnityEngine.UI
+{
+    using UnityEngine.EventSystems;
+
+    public class Graphic : UIBehaviour
+    {
+        public Color color = Color.white;
+    }
+
+    public class MaskableGraphic : Graphic { }
+
+    public class Text : MaskableGraphic
+    {
+        public string text = "";
+    }
+
+    public class Image : MaskableGraphic
+    {
+        public Sprite sprite;
+        public float fillAmount = 1f;
+    }
+
+    public struct ColorBlock
+    {
+        public Color normalColor, highlightedColor, pressedColor, disabledColor;
+
+        public static ColorBlock defaultColorBlock
+        {
+            get
+            {
+                return new ColorBlock {
+                    normalColor = Color.white,
+                    highlightedColor = new Color(0.96f, 0.96f, 0.96f),
+                    pressedColor = new Color(0.78f, 0.78f, 0.78f),
+                    disabledColor = new Color(0.78f, 0.78f, 0.78f, 0.5f)
+                };
+            }
+        }
+    }
+
+    public struct Navigation
+    {
+        public Selectable selectOnUp, selectOnDown, selectOnLeft, selectOnRight;
+    }
+
+    public class Selectable : UIBehaviour
+    {
+        public bool interactable = true;
+        public ColorBlock colors = ColorBlock.defaultColorBlock;
+        public Navigation navigation;
+    }
+
+    public class Button : Selectable { }
+
+    public class InputField : Selectable
+    {
+        public string text = "";
+    }
+
+    public class ScrollRect : UIBehaviour
+    {
+        public RectTransform content;
+        public Vector2 normalizedPosition;
+
+        public float horizontalNormalizedPosition
+        {
+            get { return normalizedPosition.x; }
+            set { normalizedPosition.x = value; }
+        }
+
+        public float verticalNormalizedPosition
+        {
+            get { return normalizedPosition.y; }
+            set { normalizedPosition.y = value; }
+        }
+    }
+}
