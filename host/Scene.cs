@@ -7,6 +7,7 @@
 // Click paths of the entry points (`click PATH METHOD [ARG]`):
 //   Story (HistoireGoogleFU)   Story ClickOnPnjTexte | ClickOnChoix 0|1 | SubmitInputPnjTexte (after
 //                              `type UI/Interface/PnjInput/InputField NAME`) | TapOnQTE | HideNewChapitre
+//           (on the root "Story", so these answer even while a cutscene hides UI/Interface)
 //   Shop    UI/EnergieBtn PopupBanque; UI/PanelBankPopup Open; UI/PanelBankPopup/Packs/Pack1..7 OnClick;
 //           UI/PanelBankPopup/Restore Restore; UI/PanelBankPopup/FreeOne/FreeBtn OnClick;
 //           UI/PanelEarlyBirdPopup Open|Close|Toggle; UI/PanelEarlyBirdPopup/container/BoutonPrix OnClick;
@@ -23,7 +24,8 @@
 //   UI/RaterPopup OpenRater|OpenMailer|Close; UI/Menu/MoreGamesBtn Open|ConfirmBeforeOpen;
 //   UI/Menu/LikeBtn Open; UI/MoreAppsBanner/MoreApps OpenUrl; UI/MoreAppsPopup Open;
 //   UI/MoreAppsPopup/ScrollView/VLG/MoreAppsRow(Clone) Open; UI/Viral DoFirstAction;
-//   UI/Menu/VideoBtn PlayVideo; UI/Album/Images/Content/Image1 Click; UI/MenuBtn/Pastille ResetBadgeServer;
+//   UI/Menu/VideoBtn PlayVideo; UI/Album/Images/Content/Image1 Click (twice: zoom); UI/MenuBtn/Pastille
+//   ResetBadgeServer (while a badge shows);
 //   tweens on any popup (UI/Album, UI/CreditsPopup, UI/GainImagePopup...) PlayForward|PlayReverse|PlayToggle;
 //   UI/Menu/Tuto DesactivateAfter 3.
 using System;
