@@ -70,13 +70,27 @@ namespace Host
                     case "gui": Runtime.PressGui(rest); Runtime.Frame(); break;
                     case "focus": Runtime.Focus(bool.Parse(rest)); Runtime.Frame(); break;
                     case "pause": Runtime.Pause(bool.Parse(rest)); Runtime.Frame(); break;
-                    case "look": foreach (string l in Runtime.Look()) Device.Out.WriteLine(l); Device.Out.Flush(); break;
+                    case "look": Look(); break;
                     case "quit": Runtime.QuitRequested = true; break;
                     default: Device.Print("host", "unknown command " + w[0]); break;
                 }
             } catch (Exception e) {
                 Device.Print("host", line + ": " + (e.InnerException ?? e).Message);
             }
+        }
+
+        // The screen: its texts, the open dialog, the IMGUI, and the story's image layers.
+        static void Look()
+        {
+            foreach (string l in Runtime.Look())
+                Device.Out.WriteLine(l);
+            foreach (string root in new[] { "Backgrounds", "Characters", "Foregrounds" }) {
+                GameObject layers = GameObject.Find("/" + root);
+                if (layers != null)
+                    foreach (Transform t in layers.transform)
+                        Device.Out.WriteLine(root + ": " + t.gameObject.name);
+            }
+            Device.Out.Flush();
         }
 
         // What a UI button does: calls METHOD on the first component of the object that has it.

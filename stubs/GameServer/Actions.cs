@@ -9,6 +9,14 @@ public partial class Server
     static readonly int[] WheelValues = { 40, 50, 60, 70, 80, 90, 100, 110, 150 };
     int lastPartie;
 
+    // version_ok=0, with the store page to update from, for an app older than MinVersion.
+    Reply VersionCheck(Dictionary<string, string> q, Reply r)
+    {
+        bool ok = Version.TryParse(q.GetValueOrDefault("version"), out Version? v) && v >= Version.Parse(MinVersion);
+        r.Set("version_ok", ok ? 1 : 0);
+        return ok ? r : r.Set("version_url", VersionUrl);
+    }
+
     void Handle(string action, NameValueCollection query, Dictionary<string, string> q, Player p, Reply r)
     {
         string F(string k) => q.GetValueOrDefault(k) ?? "";
@@ -16,7 +24,7 @@ public partial class Server
         {
             case "connect":
                 p.Langue = F("langue") is "" ? p.Langue : F("langue");
-                r.Set("version_ok", 1).Set("chapitre_max", Story.ChapitreMax);
+                VersionCheck(q, r).Set("chapitre_max", Story.ChapitreMax);
                 Bank(p, r);
                 if (p.LastRefillDay != Today)
                 {
@@ -32,7 +40,7 @@ public partial class Server
                 Promo(p, r, withTime: false);
                 break;
             case "version":
-                r.Set("version_ok", 1);
+                VersionCheck(q, r);
                 break;
             case "histoire_progress":
                 Position(p, r);

@@ -33,6 +33,7 @@ public partial class Server : IDisposable
     public List<string> Actions = new();
 
     // Tunables (tests may change them).
+    public string MinVersion = "1.0", VersionUrl = "market://details?id=net.talritor.cartercorp.gabriel";
     public int MaxNrj = 20;                                              // daily energy
     public int[] Paliers = { 5, 30, 50, 100, 220, 600, 1000, 2000 };     // palier0..7: energy of inapp0..7 (palier0 = free buy)
     public int PalierEarly = 150, TimeConsumingEnergy = 10;
