@@ -331,7 +331,8 @@ namespace Host
 
             GameObject secret = Popup(ui, "SecretPopup", true);
             GameObject secretBtn = Btn(secret, "SecretStoryButton", "LA_SCENE_SECRETE");
-            C<SecretStoryBtn>(secretBtn).productId = cfg.inAppRoot + "secret1";  // bought as it is
+            // Bought as it is; its own product, as LongStory takes any PURCHASE_COMPLETE of secretN for its step.
+            C<SecretStoryBtn>(secretBtn).productId = cfg.inAppRoot + "histoiresecrete1";
 
             GameObject expli = Popup(ui, "LongStoryExpli");
             GameObject confirm = Popup(ui, "LongStory");
@@ -504,10 +505,10 @@ namespace Host
         static void Menu()
         {
             GameObject menuBtn = Btn(ui, "MenuBtn", "MENU");
+            MenuOpen mo = C<MenuOpen>(menuBtn);                          // first: `click UI/MenuBtn Toggle` reaches it
             SwitchBackgroundImage sw = C<SwitchBackgroundImage>(menuBtn);
             sw.DefaultImage = Blank();
             sw.ChangedImage = Blank();
-            MenuOpen mo = C<MenuOpen>(menuBtn);
             Badge(menuBtn).MenuPastille = true;
             GameObject menu = mo.Menu = Popup(ui, "Menu");
 

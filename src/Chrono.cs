@@ -35,8 +35,6 @@ public class Chrono : MonoBehaviour {
 	}
 
 	public void Go(){
-			// elapseTime is not reset here, so time already counted carries over into the
-			// countdown.
 			startTime = elapseTime;
 			started = true;
 	}
@@ -44,7 +42,7 @@ public class Chrono : MonoBehaviour {
 	void Display(){
 				// For example, sec 90 with 30 seconds elapsed leaves 60 and shows "01:00"; 3725
 				// seconds shows "01:02:05".
-				float remain =  sec - elapseTime;
+				float remain =  sec - (elapseTime - startTime);
 				if( remain <= 0f){
 					remain =  0f;
 					end = true;

@@ -1133,6 +1133,7 @@ public class HistoireGoogleFU : MonoBehaviour
             // _QTE
             QTEList = new List<QTE>();
             QTEPid = 0;
+            timeInScreen = 0;
             if (ecran._QTE != string.Empty)
             {
                 // Every field but the last is one tap definition; the last is the phrase id used
@@ -1182,7 +1183,7 @@ public class HistoireGoogleFU : MonoBehaviour
             PnjViralGO.SetActive(false);
             PnjTimeGO.SetActive(true);
             if (TimeConsumingTimeStamp == 0)
-                TimeConsumingTimeStamp = GetTimeStamp.GetInstance().GetLastServerTime() + TimeConsumingTimeInHours * 3600;
+                StartCoroutine(GetTimeStamp.GetInstance().GetServerTime((t) => { if (TimeConsumingTimeStamp == 0) TimeConsumingTimeStamp = t + TimeConsumingTimeInHours * 3600; }));
             if (TimeConsumingNbFilleulObjective == 0)
                 TimeConsumingNbFilleulObjective = TimeConsumingNbFilleul + TimeConsumingNbFilleulStep;
             PnjNameUILabel.text = string.Empty;

@@ -32,13 +32,9 @@ public class MyGameAnalytics : MonoBehaviour
 
 	public static void TrackPurchase(string name,string currency, float amount)
 	{
-        // A fractional amount is scaled to hundredths and truncated to int before the division by
-        // 100.0m.
-        int hu = (int)amount;
-        if (hu != amount)
-        {
-            hu = (int)(amount * 100.0f);
-        }
+        // The amount is scaled to hundredths and truncated to int before the division by 100.0m,
+        // through decimal, so 4.99 gives 499 (498.99997 in float) and a whole 3 gives 300.
+        int hu = (int)((decimal)amount * 100);
 
         UnityAnalytics.Transaction(name, hu / 100.0m, currency);
 

@@ -42,8 +42,8 @@ public class ViralActions : MonoBehaviour {
           // string still yields one empty code, which DisplayFirstAction rejects by hiding the
           // panel.
           actionsPossibles = SD2["viralActions"].Split(","[0]);
-          DisplayFirstAction();
           gameObject.SetActive(true);
+          DisplayFirstAction();
         } else {
           gameObject.SetActive(false);
         }
@@ -65,7 +65,7 @@ public class ViralActions : MonoBehaviour {
       ActionTxt.GetComponent<Text>().text = i18n.GetInstance().getTranslation("VIRAL_FOLLOW_INSTAGRAM");
       ActionBtnTxt.GetComponent<Text>().text = "Instagram";
     } else if (actionsPossibles[0] == "follow_yt") {
-      ActionTxt.GetComponent<Text>().text = i18n.GetInstance().getTranslation("VIRAL_FOLLOW_YT");
+      ActionTxt.GetComponent<Text>().text = i18n.GetInstance().getTranslation("VIRAL_FOLLOW_YOUTUBE");
       ActionBtnTxt.GetComponent<Text>().text = "Youtube";
     } else if (actionsPossibles[0] == "share_fb") {
       ActionTxt.GetComponent<Text>().text = i18n.GetInstance().getTranslation("VIRAL_FACEBOOK");

@@ -1,15 +1,20 @@
-// A stand-in for the game's server: `dotnet run --project stubs/GameServer -- --port 8080 [--key K]`.
+// A stand-in for the game's server:
+// `dotnet run --project stubs/GameServer -- --port 8080 [--key K] [--promo-hours H] [--freebuy]`.
 using GameServer;
 
 int port = 8080;
 string key = "YOUR_CRYPTO_KEY";
-for (int i = 0; i + 1 < args.Length; i++)
+double promoHours = 0;
+bool freeBuy = false;
+for (int i = 0; i < args.Length; i++)
 {
     if (args[i] == "--port") port = int.Parse(args[++i]);
     else if (args[i] == "--key") key = args[++i];
+    else if (args[i] == "--promo-hours") promoHours = double.Parse(args[++i], System.Globalization.CultureInfo.InvariantCulture);
+    else if (args[i] == "--freebuy") freeBuy = true;
 }
 
-using var server = new Server(port, key);
+using var server = new Server(port, key) { WelcomePromoHours = promoHours, FreeBuyForNew = freeBuy };
 server.Start();
 Console.WriteLine("listening on " + server.Url);
 

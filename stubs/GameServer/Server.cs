@@ -34,8 +34,10 @@ public partial class Server : IDisposable
 
     // Tunables (tests may change them).
     public string MinVersion = "1.0", VersionUrl = "market://details?id=net.talritor.cartercorp.gabriel";
+    public double WelcomePromoHours;   // > 0: a new player is offered the early-bird pack for that long
+    public bool FreeBuyForNew;         // a new player may take the free pack once
     public int MaxNrj = 20;                                              // daily energy
-    public int[] Paliers = { 5, 30, 50, 100, 220, 600, 1000, 2000 };     // palier0..7: energy of inapp0..7 (palier0 = free buy)
+    public int[] Paliers = { 5, 20, 60, 130, 280, 750, 1300, 1800 };     // palier0..7: energy of inapp0..7 (palier0 = free buy)
     public int PalierEarly = 150, TimeConsumingEnergy = 10;
     public int MiniGameMax = 50, ViralGain = 10, VideoGain = 20, DailyVideoGain = 10;
     public int VideosPerDay = 3;
@@ -98,7 +100,8 @@ public partial class Server : IDisposable
     public Player GetPlayer(string longId)
     {
         if (!Players.TryGetValue(longId, out var p))
-            Players[longId] = p = new Player { LongId = longId, ShortId = Md5(longId)[..7] };
+            Players[longId] = p = new Player { LongId = longId, ShortId = Md5(longId)[..7], FreeBuyAvailable = FreeBuyForNew,
+                PromoEnd = WelcomePromoHours > 0 ? UnixNow + (long)(WelcomePromoHours * 3600) : 0 };
         return p;
     }
 

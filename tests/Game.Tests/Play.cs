@@ -34,6 +34,8 @@ namespace Game.Tests
             PluginState.Reset();
             typeof(i18n).GetField("Instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             MyPlayerPrefs.KeyList.Clear();
+            foreach (string field in new[] { "id", "idShort", "idHash" })
+                typeof(UniqueId).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, string.Empty);
             Scene.Server = Server.Url;
             Program.Start(Data, (SystemLanguage)Enum.Parse(typeof(SystemLanguage), lang), device, 1, screen);
         }

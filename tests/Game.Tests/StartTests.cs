@@ -49,7 +49,7 @@ namespace Game.Tests
                 Assert.Equal(1, Count(play, "version"));
                 Assert.Equal(1, Count(play, "ab_get"));
                 Assert.True(config.abBanqueInit);
-                Assert.Equal(new[] { 5, 30, 50, 100, 220, 600, 1000, 2000 }, config.BanquePalierEnergie);
+                Assert.Equal(new[] { 5, 20, 60, 130, 280, 750, 1300, 1800 }, config.BanquePalierEnergie);
                 Assert.Equal(150, config.BanquePalierEnergieEarlybird);
                 Assert.Equal(20, config.MaxNrj);
                 Assert.False(config.freeBuy);

@@ -82,7 +82,19 @@ namespace UnityEngine.UI
 
     public class InputField : Selectable
     {
-        public string text = "";
+        string current = "";
+
+        // As in Unity, the text shows in the field's Text child (its textComponent), even while the field is disabled.
+        public string text
+        {
+            get { return current; }
+            set {
+                current = value;
+                Transform shown = transform.Find("Text");
+                if (shown != null && shown.GetComponent<Text>() != null)
+                    shown.GetComponent<Text>().text = value;
+            }
+        }
     }
 
     public class ScrollRect : UIBehaviour
