@@ -6,6 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 namespace Host
@@ -46,6 +47,7 @@ namespace Host
             Runtime.Configure(data, lang, device, "Android OS 6.0.1 / API-23", seed, 1080, 1920, null);
             Runtime.Reset();
             Runtime.LoadLevelHandler = Scene.Build;
+            Runtime.Levels = Scene.Names;
             Runtime.LoadLevel(screen);
         }
     }
@@ -70,6 +72,7 @@ namespace Host
                     case "gui": Runtime.PressGui(rest); Runtime.Frame(); break;
                     case "focus": Runtime.Focus(bool.Parse(rest)); Runtime.Frame(); break;
                     case "pause": Runtime.Pause(bool.Parse(rest)); Runtime.Frame(); break;
+                    case "tilt": string[] xy = rest.Split(' '); Runtime.Tilt(float.Parse(xy[0]), float.Parse(xy[1])); Runtime.Frame(); break;
                     case "look": Look(); break;
                     case "quit": Runtime.QuitRequested = true; break;
                     default: Device.Print("host", "unknown command " + w[0]); break;
@@ -93,7 +96,8 @@ namespace Host
             Device.Out.Flush();
         }
 
-        // What a UI button does: calls METHOD on the first component of the object that has it.
+        // What a UI button does: the press selects it (a Selectable), then METHOD is called on the
+        // first component of the object that has it.
         void Click(string rest)
         {
             string[] w = rest.Split(' ', 3);
@@ -104,6 +108,8 @@ namespace Host
                 if (m == null)
                     continue;
                 object[] arg = w.Length > 2 ? new[] { Convert.ChangeType(w[2], m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) } : new object[0];
+                if (go.GetComponent<Selectable>() != null && EventSystem.current != null)
+                    EventSystem.current.SetSelectedGameObject(go);
                 m.Invoke(c, arg);
                 Runtime.Frame();
                 return;

@@ -24,10 +24,11 @@
 //   UI/RaterPopup OpenRater|OpenMailer|Close; UI/Menu/MoreGamesBtn Open|ConfirmBeforeOpen;
 //   UI/Menu/LikeBtn Open; UI/MoreAppsBanner/MoreApps OpenUrl; UI/MoreAppsPopup Open;
 //   UI/MoreAppsPopup/ScrollView/VLG/MoreAppsRow(Clone) Open; UI/Viral DoFirstAction;
-//   UI/Menu/VideoBtn PlayVideo; UI/Album/Images/Content/Image1 Click (twice: zoom); UI/MenuBtn/Pastille
-//   ResetBadgeServer (while a badge shows);
+//   UI/Menu/VideoBtn PlayVideo; UI/Album/Images/Content/Image1..3 Click (twice: zoom; a press also
+//   scrolls the album to it), Image1 OnMouseDown (the secret rhythm: 2 clicks, 1 s, 3 clicks, 1 s);
+//   UI/MenuBtn/Pastille ResetBadgeServer (while a badge shows);
 //   tweens on any popup (UI/Album, UI/CreditsPopup, UI/GainImagePopup...) PlayForward|PlayReverse|PlayToggle;
-//   UI/Menu/Tuto DesactivateAfter 3.
+//   UI/GainImagePopup/Image FillItStart; UI/Menu/Tuto DesactivateAfter 3.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -41,6 +42,8 @@ namespace Host
         public static string Server = "http://127.0.0.1:8080/";   // Config.host; MoreAppsPopup.url = Server + "apps.json"
         public static string CryptoKey = "YOUR_CRYPTO_KEY";        // Config.CryptoKey (the server's key)
         public static bool Autoplay;                                // adds the autoplay component
+        // The scenes Build knows, as the build settings list them: loading any other logs an error.
+        public static readonly string[] Names = { "Main", "Preloader", "Splash", "OSXGameCenter", "OSXMarket", "OBB" };
 
         static List<GameObject> roots;          // activated at the end, in this order
         static GameObject ui, prefabs;
@@ -86,7 +89,7 @@ namespace Host
         static GameObject N(GameObject parent, string name, bool active = true)
         {
             GameObject go = new GameObject(name);
-            go.transform.SetParent(parent.transform);
+            go.transform.SetParent(parent.transform, false);       // at its own local place, as authored
             if (!active)
                 go.SetActive(false);
             return go;
@@ -127,6 +130,8 @@ namespace Host
             go.GetComponent<RectTransform>().anchoredPosition = t.Origine;
             return go;
         }
+
+        static void Size(GameObject go, float w, float h) { go.GetComponent<RectTransform>().sizeDelta = new Vector2(w, h); }
 
         static Sprite Blank(int w = 1, int h = 1)
         {
@@ -249,13 +254,15 @@ namespace Host
             C<LayerSorting>(clouds).layerName = "BG";
             GameObject picture = N(decor, "Picture");
             C<SpriteRenderer>(picture);
-            C<LoadTextureFromRessourcesBytes>(picture).fileName = "blank";   // Resources/Bytes/blank.bytes
+            LoadTextureFromRessourcesBytes bytes = C<LoadTextureFromRessourcesBytes>(picture);
+            bytes.fileName = "blank";                                        // Resources/Bytes/blank.bytes
+            bytes.BlurIt = true;                                             // shown blurred
             GameObject streamed = N(decor, "StreamedPicture");
             C<SpriteRenderer>(streamed);
-            C<LoadTextureFromStreamingAssets>(streamed);                     // no file named: loads nothing
+            C<LoadTextureFromStreamingAssets>(streamed).fileName = "decor/sky.png";   // none there: an 8x8 blank
             GameObject gain = N(decor, "GainPicture");
             C<SpriteRenderer>(gain);
-            C<LoadBGFromGain>(gain).fileName = "GAIN/none";                 // no such sheet: left blank
+            C<LoadBGFromGain>(gain).fileName = "GAIN/gain1";                // the sprite gain1 of that sheet
         }
 
         // The script holders of the scene (SaveParrainBtn finds SaveParrain on "Scripts").
@@ -288,7 +295,9 @@ namespace Host
         static void StoryUI()
         {
             GameObject itf = N(ui, "Interface");
-            C<iphonex>(itf);
+            iphonex notch = C<iphonex>(itf);                        // on the notched iPhones the box moves up 34,
+            notch.bDelta = true;                                    // above the home bar
+            notch.xTop = 34f;
             Label(N(itf, "PnjName"), "Text");
             Label(Btn(itf, "PnjTexte"), "Text");
             GameObject choix = N(itf, "PnjChoix", false);
@@ -388,7 +397,7 @@ namespace Host
             bp.HideIfFreeOne = hide;
             C<buyOnclick>(Btn(bank, "Restore"));
             C<FreeOffer>(Btn(bank, "FreeOfferBtn", "GET_FREE_OFFER"));
-            C<TimerText>(Label(N(bank, "OfferBanner"), "Timer").gameObject);   // no time set: hides its banner
+            C<TimerText>(Label(N(bank, "OfferBanner"), "Timer").gameObject).secondesAvantFin = 7200f;   // 2 h from the start, then hides its banner
 
             GameObject early = Popup(ui, "PanelEarlyBirdPopup");
             Earlybird eb = C<Earlybird>(early);
@@ -487,11 +496,14 @@ namespace Host
             mp.url = Server + "apps.json";
             mp.MoreAppsPopupGO = apps;
             Label(apps, "Title", "MORE_APPS");
-            GameObject view = N(apps, "ScrollView");
+            GameObject view = N(apps, "ScrollView");                  // shows 1.5 of the catalog's two rows
             ScrollRect sr = C<ScrollRect>(view);
             sr.content = N(view, "VLG").GetComponent<RectTransform>();
             C<VerticalScrollToSelected>(view);
+            Size(view, 600f, 300f);
+            Size(sr.content.gameObject, 600f, 400f);
             GameObject appRow = N(prefabs, "MoreAppsRow");            // MoreAppsPopup copies it into VLG
+            Size(appRow, 600f, 200f);
             C<Image>(appRow);
             C<Button>(appRow);
             C<MoreAppsBtn>(appRow);
@@ -603,15 +615,20 @@ namespace Host
             Album album = C<Album>(albumGO);
             Label(albumGO, "Title", "VOS_IMAGES");
             album.LastBtnNavigation = Btn(albumGO, "CloseBtn", "CLOSE").GetComponent<Button>();
-            GameObject images = N(albumGO, "Images");
+            GameObject images = N(albumGO, "Images");                  // one picture in view, three side by side
             ScrollRect sr = C<ScrollRect>(images);
             GameObject content = N(images, "Content");
             sr.content = content.GetComponent<RectTransform>();
             C<HorizontalScrollToSelected>(images);
+            Size(images, 300f, 300f);
+            Size(content, 900f, 300f);
+            AudioClip zoomSound = Resources.Load<AudioClip>("Sounds/zoom");
             for (int i = 1; i <= 3; i++) {
                 GameObject img = Btn(content, "Image" + i);
                 img.GetComponent<Image>().sprite = Blank();
-                C<ClickToZoom>(img);
+                Size(img, 300f, 300f);
+                img.transform.localPosition = new Vector3(300f * (i - 1), 0f, 0f);     // its left edge, from the content's
+                C<ClickToZoom>(img).sonOuverture = zoomSound;
                 if (i == 1)
                     C<EasterEgg>(img).sequence = new[] { 2, 3 };
             }

@@ -29,7 +29,7 @@ public partial class Server : IDisposable
     /// <summary>The clock; tests move time by replacing it.</summary>
     public Func<DateTime> Now = () => DateTime.UtcNow;
     public int RequestCount;
-    /// <summary>Gateway action names received, in order (bad checksums included).</summary>
+    /// <summary>Gateway action names received, in order (bad checksums included), and the receipt callbacks' paths.</summary>
     public List<string> Actions = new();
 
     // Tunables (tests may change them).
@@ -120,7 +120,7 @@ public partial class Server : IDisposable
             string method = ctx.Request.HttpMethod;
             if (method == "POST" && path == "gateway.php") Send(res, 200, "application/json", Gateway(ctx.Request));
             else if (method == "POST" && path is "Banque/callback_android.php" or "Banque/callback_amazon.php")
-                Send(res, 200, "text/plain", Receipt(ReadForm(ctx.Request)));
+                Send(res, 200, "text/plain", Receipt(path, ReadForm(ctx.Request)));
             else if (method == "GET" && path == "apps.json") Send(res, 200, "application/json", Catalog());
             else if (method == "GET" && path.StartsWith("img/") && path.EndsWith(".png")) Send(res, 200, "image/png", BlankPng);
             else throw new HttpError(404, "not found: " + method + " " + path);
@@ -222,12 +222,13 @@ public partial class Server : IDisposable
     // "receipt-net.example.inapp3b-1"). Checked in order: "secret" → a secret purchase (no energy, unlocks the
     // secret step at the player's position), "earlybird" → PalierEarly, "timeconsuming" → TimeConsumingEnergy,
     // "inapp<N>[b|c]" → Paliers[N]; anything else credits nothing. Answers "1" once per receipt, else "0".
-    string Receipt(List<KeyValuePair<string, string>> form)
+    string Receipt(string path, List<KeyValuePair<string, string>> form)
     {
         string receipt = form.FirstOrDefault(f => f.Key == "receipt").Value ?? "";
         string user = form.FirstOrDefault(f => f.Key == "user_id").Value ?? "";
         lock (Players)
         {
+            Actions.Add(path);
             if (receipt == "" || user == "" || Players.Values.Any(pl => pl.Receipts.Contains(receipt))) return "0";
             var p = GetPlayer(user);
             p.Receipts.Add(receipt);

@@ -86,7 +86,8 @@ namespace UnityEngine
         // The device back key: down during the frame after Runtime.Back().
         public static bool GetKeyDown(KeyCode key) { return key == KeyCode.Escape && Runtime.escapeDown; }
 
-        public static Vector3 acceleration { get { return Vector3.zero; } }
+        // The device's tilt, set by Runtime.Tilt (zero: lying flat).
+        public static Vector3 acceleration { get { return Runtime.acceleration; } }
     }
 
     public class Handheld

@@ -13,6 +13,7 @@ namespace UnityEngine
         public const float FrameTime = 0.02f;
 
         public static Action<string> LoadLevelHandler;  // the host's scene builder
+        public static string[] Levels;                  // the scenes in the build (null: any)
         public static bool QuitRequested;
         public static int SdkLevel = 23;
         public static TextWriter LogOut = Console.Error;
@@ -38,6 +39,7 @@ namespace UnityEngine
         static int framesDone;              // frames ended: game time
         static bool backPending;
         internal static bool escapeDown;
+        internal static Vector3 acceleration;   // the device's tilt (Input.acceleration)
         internal static List<string> gui = new List<string>();   // this frame's IMGUI, as Look lines
         static List<string> lastGui = new List<string>();
         internal static string pressedGui;
@@ -79,6 +81,7 @@ namespace UnityEngine
             loading = false;
             frameNo = framesDone = 0;
             backPending = escapeDown = false;
+            acceleration = Vector3.zero;
             gui = new List<string>();
             lastGui = new List<string>();
             pressedGui = null;
@@ -99,6 +102,11 @@ namespace UnityEngine
         public static void LoadLevel(string name)
         {
             pendingLevel = null;
+            if (Levels != null && Array.IndexOf(Levels, name) < 0) {
+                // As in Unity: an error, and the scene stays.
+                Debug.LogError("Level '" + name + "' couldn't be loaded because it has not been added to the build settings.");
+                return;
+            }
             foreach (GameObject root in roots.ToArray())
                 if (!root.keepOnLoad)
                     DestroyNow(root, true);
@@ -175,6 +183,8 @@ namespace UnityEngine
         }
 
         public static void Back() { backPending = true; }
+
+        public static void Tilt(float x, float y) { acceleration = new Vector3(x, y, 0f); }
 
         public static void Focus(bool focus) { Broadcast("OnApplicationFocus", focus); }
 

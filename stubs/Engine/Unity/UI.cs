@@ -100,18 +100,25 @@ namespace UnityEngine.UI
     public class ScrollRect : UIBehaviour
     {
         public RectTransform content;
-        public Vector2 normalizedPosition;
+        Vector2 position;
+
+        // As a clamped scroll view, the content never rests beyond its ends: 0..1 on each axis.
+        public Vector2 normalizedPosition
+        {
+            get { return position; }
+            set { position = new Vector2(Mathf.Clamp01(value.x), Mathf.Clamp01(value.y)); }
+        }
 
         public float horizontalNormalizedPosition
         {
-            get { return normalizedPosition.x; }
-            set { normalizedPosition.x = value; }
+            get { return position.x; }
+            set { normalizedPosition = new Vector2(value, position.y); }
         }
 
         public float verticalNormalizedPosition
         {
-            get { return normalizedPosition.y; }
-            set { normalizedPosition.y = value; }
+            get { return position.y; }
+            set { normalizedPosition = new Vector2(position.x, value); }
         }
     }
 }
