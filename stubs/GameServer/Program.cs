@@ -1,20 +1,22 @@
 // A stand-in for the game's server:
-// `dotnet run --project stubs/GameServer -- --port 8080 [--key K] [--promo-hours H] [--freebuy]`.
+// `dotnet run --project stubs/GameServer -- --port 8080 [--key K] [--promo-hours H] [--freebuy] [--min-version V]`.
 using GameServer;
 
 int port = 8080;
 string key = "YOUR_CRYPTO_KEY";
 double promoHours = 0;
 bool freeBuy = false;
+string minVersion = "1.0";
 for (int i = 0; i < args.Length; i++)
 {
     if (args[i] == "--port") port = int.Parse(args[++i]);
     else if (args[i] == "--key") key = args[++i];
     else if (args[i] == "--promo-hours") promoHours = double.Parse(args[++i], System.Globalization.CultureInfo.InvariantCulture);
     else if (args[i] == "--freebuy") freeBuy = true;
+    else if (args[i] == "--min-version") minVersion = args[++i];
 }
 
-using var server = new Server(port, key) { WelcomePromoHours = promoHours, FreeBuyForNew = freeBuy };
+using var server = new Server(port, key) { WelcomePromoHours = promoHours, FreeBuyForNew = freeBuy, MinVersion = minVersion };
 server.Start();
 Console.WriteLine("listening on " + server.Url);
 

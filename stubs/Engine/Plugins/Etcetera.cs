@@ -12,7 +12,6 @@ namespace Prime31
         internal readonly long secondsFromNow;
         internal readonly string title;
         internal readonly string subtitle;
-        internal readonly string tickerText;
 
         public string extraData { get; set; }
         public string groupKey { get; set; }
@@ -27,7 +26,6 @@ namespace Prime31
             this.secondsFromNow = secondsFromNow;
             this.title = title;
             this.subtitle = subtitle;
-            this.tickerText = tickerText;
         }
     }
 

@@ -1,5 +1,5 @@
 // Stand-in for the Google Play Games plugin (sign-in, achievements, events, player stats): the
-// local user signs in a stand-in player at once, achievements and events are recorded here, the
+// local user signs in a stand-in player at once, achievements are recorded here, the
 // achievements screen is printed, stats answer with a fixed churn probability.
 using System;
 using System.Collections.Generic;
@@ -37,9 +37,6 @@ namespace GooglePlayGames
         // Achievement progress reported so far, by id (for tests).
         public IReadOnlyDictionary<string, double> Achievements { get { return achievements; } }
 
-        // Event counts incremented so far, by id (for tests).
-        public IReadOnlyDictionary<string, uint> EventCounts { get { return events.counts; } }
-
         public void SignOut()
         {
             if (user.authenticated)
@@ -71,14 +68,7 @@ namespace GooglePlayGames
 
         class EventsClient : IEventsClient
         {
-            internal readonly Dictionary<string, uint> counts = new Dictionary<string, uint>();
-
-            public void IncrementEvent(string eventId, uint stepsToIncrement)
-            {
-                uint n;
-                counts.TryGetValue(eventId, out n);
-                counts[eventId] = n + stepsToIncrement;
-            }
+            public void IncrementEvent(string eventId, uint stepsToIncrement) { }
         }
     }
 

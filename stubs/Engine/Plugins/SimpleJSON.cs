@@ -1,7 +1,6 @@
 // Stand-in for the SimpleJSON library, on System.Text.Json: JSON.Parse gives a tree of JSONNode read
 // by key or index. A missing key gives a node equal to null whose Value is "", so lookups chain
 // without checks; objects keep their keys in document order.
-using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Text;

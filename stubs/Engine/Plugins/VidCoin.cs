@@ -10,7 +10,6 @@ public static class VidCoin
 {
     static bool available = true;
     static bool campaignsLoaded;
-    static readonly Dictionary<string, string> user = new Dictionary<string, string>();
 
     public static List<Action> OnCampaignsUpdate = new List<Action>();
     public static List<Action> OnViewWillAppear = new List<Action>();
@@ -28,13 +27,8 @@ public static class VidCoin
         }
     }
 
-    // The user details given so far (for tests).
-    public static IReadOnlyDictionary<string, string> User { get { return user; } }
-
     public static void UpdateUserDictionary(Dictionary<string, string> details)
     {
-        foreach (KeyValuePair<string, string> d in details)
-            user[d.Key] = d.Value;
         campaignsLoaded = true;
         CampaignsUpdated();
     }
@@ -68,7 +62,6 @@ public static class VidCoin
     {
         available = true;
         campaignsLoaded = false;
-        user.Clear();
         OnCampaignsUpdate.Clear();
         OnViewWillAppear.Clear();
         OnViewDidDisappear.Clear();

@@ -6,8 +6,7 @@ namespace UnityEngine
 {
     public enum RuntimePlatform
     {
-        OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8,
-        Android = 11, LinuxPlayer = 13, WebGLPlayer = 17
+        Android = 11
     }
 
     public enum SystemLanguage
@@ -79,7 +78,7 @@ namespace UnityEngine
         }
     }
 
-    public enum KeyCode { None = 0, Escape = 27 }
+    public enum KeyCode { Escape = 27 }
 
     public class Input
     {
@@ -98,9 +97,7 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    // The scripts name this namespace; loading goes through Application.LoadLevel.
-    public static class SceneManager
-    {
-        public static void LoadScene(string sceneName) { Application.LoadLevel(sceneName); }
-    }
+    // The scripts import this namespace but take nothing from it; a namespace exists in an assembly
+    // only through a type, hence the marker.
+    static class NamespaceMarker { }
 }

@@ -19,7 +19,6 @@ namespace UnityEngine
     {
         internal MonoBehaviour owner;
         internal IEnumerator routine;
-        internal string method;     // set when started by name
         internal object wait;       // what it last yielded
         internal int frame;         // the frame it last yielded in
         internal float until;       // for WaitForSeconds
@@ -42,7 +41,7 @@ namespace UnityEngine
     {
         static readonly List<Coroutine> all = new List<Coroutine>();
 
-        internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string method)
+        internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
         {
             if (routine == null) {
                 Debug.LogError("StartCoroutine: the routine is null");
@@ -52,7 +51,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
                 return null;
             }
-            Coroutine c = new Coroutine { owner = owner, routine = routine, method = method };
+            Coroutine c = new Coroutine { owner = owner, routine = routine };
             all.Add(c);
             Resume(c);
             return c;

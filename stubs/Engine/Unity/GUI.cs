@@ -1,7 +1,7 @@
 // Stand-in for Unity's IMGUI (GUI, GUIStyle): what OnGUI draws is recorded for Runtime.Look; buttons answer Runtime.PressGui.
 namespace UnityEngine
 {
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
+    public enum TextAnchor { UpperLeft }
 
     public class GUIStyleState
     {

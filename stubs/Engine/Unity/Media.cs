@@ -6,7 +6,7 @@ using System.Text;
 
 namespace UnityEngine
 {
-    public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
+    public enum TextureFormat { RGB24 = 3, RGBA32 = 4 }
 
     public class Texture : Object
     {
@@ -15,7 +15,7 @@ namespace UnityEngine
         public int height { get { return h; } }
     }
 
-    // Keeps its size and the image file it was loaded from; no pixels.
+    // Keeps its size; no pixels.
     public class Texture2D : Texture
     {
         public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
@@ -24,12 +24,7 @@ namespace UnityEngine
         {
             w = width;
             h = height;
-            this.format = format;
         }
-
-        public TextureFormat format { get; private set; }
-
-        public byte[] bytes { get; private set; }
 
         // Reads the size from a PNG or JPEG header.
         public bool LoadImage(byte[] data)
@@ -39,15 +34,6 @@ namespace UnityEngine
                 return false;
             w = width;
             h = height;
-            bytes = data;
-            return true;
-        }
-
-        public bool Resize(int width, int height)
-        {
-            w = width;
-            h = height;
-            bytes = null;
             return true;
         }
 
@@ -56,14 +42,12 @@ namespace UnityEngine
         public void ReadPixels(Rect source, int destX, int destY) { }
         public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps) { }
         public void Apply() { }
-        public void Apply(bool updateMipmaps) { }
     }
 
     public class Sprite : Object
     {
         public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
-        public Vector2 pivot { get; private set; }
         public float pixelsPerUnit { get; private set; }
 
         Sprite() { }
@@ -72,7 +56,7 @@ namespace UnityEngine
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
         {
-            return new Sprite { texture = texture, rect = rect, pivot = pivot, pixelsPerUnit = pixelsPerUnit };
+            return new Sprite { texture = texture, rect = rect, pixelsPerUnit = pixelsPerUnit };
         }
 
         // In world units, before scaling.
@@ -81,7 +65,6 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        public bool enabled = true;
         public string sortingLayerName = "Default";
         public int sortingOrder;
 

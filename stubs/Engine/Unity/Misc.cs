@@ -24,12 +24,7 @@ namespace UnityEngine
         public static float Range(float min, float max) { return min + (float)Runtime.random.NextDouble() * (max - min); }
     }
 
-    public class UnityException : Exception
-    {
-        public UnityException() { }
-        public UnityException(string message) : base(message) { }
-        public UnityException(string message, Exception inner) : base(message, inner) { }
-    }
+    public class UnityException : Exception { }
 
     public sealed class AndroidJavaException : Exception
     {
@@ -141,7 +136,7 @@ namespace UnityEngine.Advertisements
 
 namespace UnityEngine.Cloud.Analytics
 {
-    public enum AnalyticsResult { Ok, NotInitialized, AnalyticsDisabled, TooManyItems, SizeLimitReached, TooManyRequests, InvalidData, UnsupportedPlatform }
+    public enum AnalyticsResult { Ok }
 
     public static class UnityAnalytics
     {

@@ -29,7 +29,7 @@ namespace UnityEngine
     {
         internal bool didAwake, didStart;
 
-        public Coroutine StartCoroutine(IEnumerator routine) { return Coroutines.Start(this, routine, null); }
+        public Coroutine StartCoroutine(IEnumerator routine) { return Coroutines.Start(this, routine); }
 
         // Calls the method of that name on this script (a void one is just called).
         public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
@@ -46,20 +46,8 @@ namespace UnityEngine
                 return null;
             }
             IEnumerator routine = result as IEnumerator;
-            return routine == null ? null : Coroutines.Start(this, routine, methodName);
+            return routine == null ? null : Coroutines.Start(this, routine);
         }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null)
-                routine.done = true;
-        }
-
-        public void StopCoroutine(IEnumerator routine) { Coroutines.Stop(c => c.owner == this && ReferenceEquals(c.routine, routine)); }
-
-        public void StopCoroutine(string methodName) { Coroutines.Stop(c => c.owner == this && c.method == methodName); }
-
-        public void StopAllCoroutines() { Coroutines.Stop(c => ReferenceEquals(c.owner, this)); }
     }
 
     [AttributeUsage(AttributeTargets.Field)]
@@ -68,8 +56,7 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)]
     public class TooltipAttribute : Attribute
     {
-        public readonly string tooltip;
-        public TooltipAttribute(string tooltip) { this.tooltip = tooltip; }
+        public TooltipAttribute(string tooltip) { }
     }
 
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]

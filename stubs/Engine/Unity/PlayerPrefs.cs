@@ -10,7 +10,6 @@ namespace UnityEngine
         class Store
         {
             public Dictionary<string, int> Ints { get; set; } = new Dictionary<string, int>();
-            public Dictionary<string, float> Floats { get; set; } = new Dictionary<string, float>();
             public Dictionary<string, string> Strings { get; set; } = new Dictionary<string, string>();
         }
 
@@ -38,12 +37,6 @@ namespace UnityEngine
             return Prefs.Ints.TryGetValue(key, out v) ? v : defaultValue;
         }
 
-        public static float GetFloat(string key, float defaultValue)
-        {
-            float v;
-            return Prefs.Floats.TryGetValue(key, out v) ? v : defaultValue;
-        }
-
         public static string GetString(string key, string defaultValue)
         {
             string v;
@@ -51,13 +44,7 @@ namespace UnityEngine
         }
 
         public static void SetInt(string key, int value) { Remove(key); Prefs.Ints[key] = value; Save(); }
-        public static void SetFloat(string key, float value) { Remove(key); Prefs.Floats[key] = value; Save(); }
         public static void SetString(string key, string value) { Remove(key); Prefs.Strings[key] = value; Save(); }
-
-        public static bool HasKey(string key)
-        {
-            return Prefs.Ints.ContainsKey(key) || Prefs.Floats.ContainsKey(key) || Prefs.Strings.ContainsKey(key);
-        }
 
         public static void DeleteKey(string key) { Remove(key); Save(); }
 
@@ -70,7 +57,6 @@ namespace UnityEngine
         static void Remove(string key)
         {
             Prefs.Ints.Remove(key);
-            Prefs.Floats.Remove(key);
             Prefs.Strings.Remove(key);
         }
     }

@@ -192,19 +192,6 @@ namespace UnityEngine
 
         public static void PressGui(string label) { pressedGui = label; }
 
-        // Turns an object the host built into a prefab asset, as an inspector field would hold one:
-        // out of the scene (no lifecycle, not found, not shown) and active, so Instantiate copies it
-        // into the scene active. Build it while a level loads, or inactive, so it gets no Awake.
-        public static GameObject Prefab(GameObject go)
-        {
-            go.transform.SetParent(null, false);
-            roots.Remove(go);
-            go.inScene = false;
-            go.active = true;
-            Coroutines.StopInvalid();
-            return go;
-        }
-
         public static IEnumerable<GameObject> Roots { get { return roots.ToArray(); } }
 
         public static string PathOf(GameObject go)

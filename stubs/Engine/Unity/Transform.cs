@@ -70,8 +70,6 @@ namespace UnityEngine
 
         public int childCount { get { return children.Count; } }
 
-        public Transform GetChild(int index) { return children[index]; }
-
         // "a/b": a direct child named a, then its child b; inactive children included.
         public Transform Find(string name)
         {
@@ -105,7 +103,7 @@ namespace UnityEngine
         public Vector3 localScale { get { return scale; } set { scale = value; } }
 
         public Quaternion rotation { get { return rot; } set { rot = value.Normalized(); } }
-        public Vector3 eulerAngles { get { return rot.eulerAngles; } set { rot = Quaternion.Euler(value); } }
+        public Vector3 eulerAngles { get { return rot.eulerAngles; } }
 
         public void Rotate(float xAngle, float yAngle, float zAngle) { rot = rot * Quaternion.Euler(xAngle, yAngle, zAngle); }
 

@@ -1,5 +1,4 @@
 // Stand-in for Unity's uGUI (UnityEngine.UI) and event system (UnityEngine.EventSystems): plain components the scripts set and read.
-using UnityEngine.UI;
 
 namespace UnityEngine.EventSystems
 {
@@ -50,7 +49,7 @@ namespace UnityEngine.UI
 
     public struct ColorBlock
     {
-        public Color normalColor, highlightedColor, pressedColor, disabledColor;
+        public Color normalColor, highlightedColor;
 
         public static ColorBlock defaultColorBlock
         {
@@ -58,9 +57,7 @@ namespace UnityEngine.UI
             {
                 return new ColorBlock {
                     normalColor = Color.white,
-                    highlightedColor = new Color(0.96f, 0.96f, 0.96f),
-                    pressedColor = new Color(0.78f, 0.78f, 0.78f),
-                    disabledColor = new Color(0.78f, 0.78f, 0.78f, 0.5f)
+                    highlightedColor = new Color(0.96f, 0.96f, 0.96f)
                 };
             }
         }
@@ -68,7 +65,7 @@ namespace UnityEngine.UI
 
     public struct Navigation
     {
-        public Selectable selectOnUp, selectOnDown, selectOnLeft, selectOnRight;
+        public Selectable selectOnUp, selectOnDown;
     }
 
     public class Selectable : UIBehaviour
@@ -112,13 +109,11 @@ namespace UnityEngine.UI
         public float horizontalNormalizedPosition
         {
             get { return position.x; }
-            set { normalizedPosition = new Vector2(value, position.y); }
         }
 
         public float verticalNormalizedPosition
         {
             get { return position.y; }
-            set { normalizedPosition = new Vector2(position.x, value); }
         }
     }
 }

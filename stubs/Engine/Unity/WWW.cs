@@ -14,7 +14,6 @@ namespace UnityEngine
         internal readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
 
         public void AddField(string fieldName, string value) { fields.Add(new KeyValuePair<string, string>(fieldName, value)); }
-        public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
     }
 
     public class WWW : IDisposable
@@ -36,14 +35,11 @@ namespace UnityEngine
         // GET, or a POST of the form (application/x-www-form-urlencoded, UTF-8, in field order).
         public WWW(string url, WWWForm form)
         {
-            this.url = url;
             task = Task.Run(() => Fetch(url, form));
             inFlight.Add(this);
         }
 
-        public string url { get; private set; }
         public bool isDone { get { return result != null; } }
-        public float progress { get { return isDone ? 1 : 0; } }
         public byte[] bytes { get { return result == null ? new byte[0] : result.Bytes; } }
         public string text { get { return result == null ? "" : new UTF8Encoding(false).GetString(result.Bytes).TrimStart('\uFEFF'); } }
         public string error { get { return result == null ? null : result.Error; } }
@@ -59,8 +55,6 @@ namespace UnityEngine
         }
 
         public void Dispose() { }
-
-        public static int InFlight { get { return inFlight.Count; } }
 
         public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
 
