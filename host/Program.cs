@@ -90,8 +90,10 @@ namespace Host
             foreach (string root in new[] { "Backgrounds", "Characters", "Foregrounds" }) {
                 GameObject layers = GameObject.Find("/" + root);
                 if (layers != null)
-                    foreach (Transform t in layers.transform)
-                        Device.Out.WriteLine(root + ": " + t.gameObject.name);
+                    foreach (Transform t in layers.transform) {
+                        SpriteRenderer sprite = t.GetComponent<SpriteRenderer>();
+                        Device.Out.WriteLine(root + ": " + t.gameObject.name + (sprite == null ? "" : ", alpha " + sprite.color.a.ToString("0.##", CultureInfo.InvariantCulture)));
+                    }
             }
             Device.Out.Flush();
         }

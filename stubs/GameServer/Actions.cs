@@ -35,7 +35,7 @@ public partial class Server
                 }
                 Energy(p, r).Set("nbFilleuls", p.NbFilleuls);
                 if (p.Tokens.Count > 0) r.Set("token", JsonSerializer.Serialize(p.Tokens, Json));
-                r.Set("minigame", p.MiniGameDay == Today ? 0 : 1).Set("pastille", p.Pastille);
+                Badges(p, r.Set("minigame", p.MiniGameDay == Today ? 0 : 1));
                 r.Set("video_jour", p.VideoDuJourDay == Today ? 0 : 1);
                 Promo(p, r, withTime: false);
                 break;
@@ -74,7 +74,7 @@ public partial class Server
             case "saveMiniGame":
                 if (p.MiniGameDay == Today) { r.Set("ok", 0); break; }
                 p.MiniGameDay = Today;
-                int won = Math.Clamp(int.TryParse(F("nrj_win"), out int w) ? w : 0, 0, MiniGameMax);
+                int won = Math.Max(int.TryParse(F("nrj_win"), out int w) ? w : 0, 0);
                 p.EnergieBonus += won;
                 r.Set("ok", 1).Set("energie_minijeu", won).Set("minigame", 0);
                 Energy(p, r);
@@ -144,7 +144,7 @@ public partial class Server
                 break;
             case "ts_nrj":
                 Promo(p, r, withTime: true);
-                Energy(p, r).Set("minigame", p.MiniGameDay == Today ? 0 : 1).Set("pastille", p.Pastille);
+                Badges(p, Energy(p, r).Set("minigame", p.MiniGameDay == Today ? 0 : 1));
                 break;
             case "free_buy":
                 r.Set("ok", p.FreeBuyAvailable ? 1 : 0);
@@ -174,7 +174,7 @@ public partial class Server
                 r.Set("ok", 1);
                 break;
             case "moreApps":
-                r.Set("url", "https://store.example/apps/other-story").Set("img", Url + "img/promo.png");
+                if (Apps().FirstOrDefault(a => a.Bundle != F("apps")) is { } app) r.Set("url", app.url).Set("img", app.icone);
                 break;
             case "language":
                 if (F("langue") != "") p.Langue = F("langue");
@@ -186,6 +186,13 @@ public partial class Server
             default:
                 throw new HttpError(404, "unknown action " + action);
         }
+    }
+
+    /// <summary>The pastille, after the published news (actu_id: the text's md5, actu) when there is one.</summary>
+    void Badges(Player p, Reply r)
+    {
+        if (News != null) r.Set("actu_id", Md5(News)[..8]).Set("actu", News);
+        r.Set("pastille", p.Pastille);
     }
 
     Reply Energy(Player p, Reply r) => r.Set("energie", p.Energie).Set("energie_bonus", p.EnergieBonus);

@@ -1,5 +1,5 @@
 // A stand-in for the game's server:
-// `dotnet run --project stubs/GameServer -- --port 8080 [--key K] [--promo-hours H] [--freebuy] [--min-version V]`.
+// `dotnet run --project stubs/GameServer -- --port 8080 [--key K] [--promo-hours H] [--freebuy] [--min-version V] [--news TEXT]`.
 using GameServer;
 
 int port = 8080;
@@ -7,6 +7,7 @@ string key = "YOUR_CRYPTO_KEY";
 double promoHours = 0;
 bool freeBuy = false;
 string minVersion = "1.0";
+string? news = null;
 for (int i = 0; i < args.Length; i++)
 {
     if (args[i] == "--port") port = int.Parse(args[++i]);
@@ -14,9 +15,10 @@ for (int i = 0; i < args.Length; i++)
     else if (args[i] == "--promo-hours") promoHours = double.Parse(args[++i], System.Globalization.CultureInfo.InvariantCulture);
     else if (args[i] == "--freebuy") freeBuy = true;
     else if (args[i] == "--min-version") minVersion = args[++i];
+    else if (args[i] == "--news") news = args[++i];
 }
 
-using var server = new Server(port, key) { WelcomePromoHours = promoHours, FreeBuyForNew = freeBuy, MinVersion = minVersion };
+using var server = new Server(port, key) { WelcomePromoHours = promoHours, FreeBuyForNew = freeBuy, MinVersion = minVersion, News = news };
 server.Start();
 Console.WriteLine("listening on " + server.Url);
 

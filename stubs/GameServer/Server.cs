@@ -35,10 +35,11 @@ public partial class Server : IDisposable
     public string MinVersion = "1.0", VersionUrl = "market://details?id=net.talritor.cartercorp.gabriel";
     public double WelcomePromoHours;   // > 0: a new player is offered the early-bird pack for that long
     public bool FreeBuyForNew;         // a new player may take the free pack once
+    public string? News;               // the published news (actu): counted in each new player's pastille until cleared
     public int MaxNrj = 20;                                              // daily energy
     public int[] Paliers = { 5, 20, 60, 130, 280, 750, 1300, 1800 };     // palier0..7: energy of inapp0..7 (palier0 = free buy)
     public int PalierEarly = 150, TimeConsumingEnergy = 10;
-    public int MiniGameMax = 50, ViralGain = 10, VideoGain = 20, DailyVideoGain = 10;
+    public int ViralGain = 10, VideoGain = 20, DailyVideoGain = 30;
     public int VideosPerDay = 3;
     public TimeSpan VideoInterval = TimeSpan.FromHours(4), WheelDelay = TimeSpan.FromSeconds(60);
     public Random Rng = new(1);
@@ -100,7 +101,7 @@ public partial class Server : IDisposable
     {
         if (!Players.TryGetValue(longId, out var p))
             Players[longId] = p = new Player { LongId = longId, ShortId = Md5(longId)[..7], FreeBuyAvailable = FreeBuyForNew,
-                PromoEnd = WelcomePromoHours > 0 ? UnixNow + (long)(WelcomePromoHours * 3600) : 0 };
+                PromoEnd = WelcomePromoHours > 0 ? UnixNow + (long)(WelcomePromoHours * 3600) : 0, Pastille = News != null ? 1 : 0 };
         return p;
     }
 
@@ -246,11 +247,16 @@ public partial class Server : IDisposable
     }
 
     // ---- Catalog and images ---------------------------------------------------------------------------
-    string Catalog() => JsonSerializer.Serialize(new[]
-    {
-        new { titre = "Other Story", url = "https://store.example/apps/other-story", icone = Url + "img/app1.png", scheme = "otherstory://" },
-        new { titre = "Second Story", url = "https://store.example/apps/second-story", icone = Url + "img/app2.png", scheme = "secondstory://" },
-    }, Json);
+    // The studio's apps, each with its bundle id (not shown): apps.json lists them all.
+    record App([property: System.Text.Json.Serialization.JsonIgnore] string Bundle, string titre, string url, string icone, string scheme);
+
+    App[] Apps() =>
+    [
+        new("net.example.otherstory", "Other Story", "https://store.example/apps/other-story", Url + "img/app1.png", "otherstory://"),
+        new("net.example.secondstory", "Second Story", "https://store.example/apps/second-story", Url + "img/app2.png", "secondstory://"),
+    ];
+
+    string Catalog() => JsonSerializer.Serialize(Apps(), Json);
 
     static readonly byte[] BlankPng = MakePng(16, 16);
 

@@ -67,12 +67,15 @@ namespace Game.Tests
         // A new launch: Facebook's init flag is static and would survive from another test.
         static void NewProcess() { typeof(FBCaller).GetField("FbInit", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, false); }
 
-        // histoire_progress answers chapter c, scene s.
-        static Dictionary<string, string> At(string action, int c, int s)
+        // Places the player at chapter c, scene s of the server's story while it is still in chapter 1.
+        static Action<Server> At(int c, int s)
         {
-            return action != "histoire_progress" ? null : new Dictionary<string, string> {
-                ["chapitre"] = c.ToString(), ["scene"] = s.ToString(), ["phrase"] = "1", ["phrase2"] = "0", ["influence"] = "0",
-                ["info"] = "{\"chapitre\":\"" + c + "\",\"scene\":\"" + s + "\",\"phrase\":\"1\",\"next\":\"2\",\"pnj\":\"Alex\",\"text\":\"Later.\"}" };
+            return server => server.Override = (a, q) => {
+                Player pl = server.GetPlayer(q["longId"]);
+                if (pl.Chapitre == 1)
+                    (pl.Chapitre, pl.Scene, pl.Phrase) = (c, s, 1);
+                return null;
+            };
         }
 
         // ---- the jobs ----
@@ -215,7 +218,7 @@ namespace Game.Tests
         [Fact]
         public void RaterOpensOnceAfterTwoMinutesOfPlayFromChapterTwoSceneThree()
         {
-            using (var play = new Play(setup: s => s.Override = (a, q) => At(a, 2, 3))) {
+            using (var play = new Play(At(2, 3))) {
                 play.Do("wait 125");                                 // the first launch never asks
                 Assert.False(Shown("UI/RaterPopup"));
                 play.Start();
@@ -271,6 +274,10 @@ namespace Game.Tests
                 Has(play.Do("click UI/Menu/MoreGamesBtn ConfirmBeforeOpen"), "[dialog] Information: Want to discover our other games? [yes] [No]");
                 Has(play.Do("answer yes"), "[url] market://search?q=pub:");
                 Has(play.Do("click UI/Menu/LikeBtn Open"), "[url] http://facebook.com");
+
+                Config.GetInstance().Bundle = "net.example.otherstory";          // asked by the catalog's first app: the next one
+                GameObject.Find("UI/MoreAppsBanner/MoreApps").SendMessage("Get");
+                Has(play.Do("wait 1", "click UI/MoreAppsBanner/MoreApps OpenUrl"), "[url] https://store.example/apps/second-story");
             }
             using (var play = new Play(lang: "French")) {
                 GameObject.Find("UI/Menu/LikeBtn").GetComponent<OpenUrlBtn>().url_fr = "http://facebook.com/fr";
@@ -362,30 +369,19 @@ namespace Game.Tests
         [Fact]
         public void NewsShowsOncePerIdAndBadgesFollowTheServer()
         {
-            Func<string, Dictionary<string, string>, Dictionary<string, string>> news = (a, q) => a != "ts_nrj" ? null
-                : new Dictionary<string, string> { ["time"] = "1700000000", ["actu_id"] = "7", ["actu"] = "Chapter 3 is out!" };
-            using (var play = new Play()) {
+            using (var play = new Play(s => s.News = "Chapter 3 is out!")) {
                 play.Do("wait 2", "answer OK");
-                lock (play.Server.Players)
-                    Me(play).Pastille = 2;
-                Has(play.Do("wait 11", "look"), "UI/MenuBtn/Pastille/Text: 3", "UI/Menu/MiniGameBtn/Pastille/Text: 1");   // 2 + the mini-game's 1
-                Assert.False(Shown("UI/ActuPopup"));
-
-                play.Server.Override = news;
-                play.Do("wait 11");
                 Assert.True(Shown("UI/ActuPopup"));
-                Has(play.Look(), "UI/ActuPopup/Text: Chapter 3 is out!");
+                Has(play.Look(), "UI/ActuPopup/Text: Chapter 3 is out!", "UI/MenuBtn/Pastille/Text: 2", "UI/Menu/MiniGameBtn/Pastille/Text: 1");   // the news + the mini-game's 1
                 play.Do("back", "wait 1");
                 Assert.False(Shown("UI/ActuPopup"));
-                play.Do("wait 10");
+                play.Do("wait 11");
                 Assert.False(Shown("UI/ActuPopup"));
 
-                play.Server.Override = null;
                 play.Do("click UI/MenuBtn/Pastille ResetBadgeServer", "wait 11");
                 Assert.Equal(0, Me(play).Pastille);
                 Has(play.Look(), "UI/MenuBtn/Pastille/Text: 1");
 
-                play.Server.Override = news;
                 play.Start();
                 play.Do("wait 12");
                 Assert.False(Shown("UI/ActuPopup"));

@@ -342,6 +342,7 @@ namespace Game.Tests
                 Assert.Contains("[dialog] OnAchievementProgress: your.achievement.id1.here:  4.864", play.Do("gui Submit Achievements1"));
                 Assert.Contains("[dialog] OnAchievementsReset(): All  Achievemnts was reseted", play.Do("gui Reset Achievements"));
                 Assert.Contains("[share] Game Center challenge on your.leaderbord2.id.here", play.Do("gui Send Challenge"));
+                Assert.Contains("[share] Game Center challenge on your.achievement.id1.here", play.Do("gui Send Challenge 2"));
                 Assert.Contains("gui button: Show Leaderboards", play.Do("gui FriendsLoad examples", "wait 0.1", "look"));   // not in the build: it stays
 
                 int from = play.Out.ToString().Length;

@@ -165,7 +165,7 @@ namespace Game.Tests
                 shown = play.Do("answer " + T("OUI"), "wait 1");
                 Assert.Contains("[ad] rewarded video DefaultRewardedVideo", shown);
                 Assert.Contains("videodujour", play.Server.Actions);
-                Assert.Equal(10, Bonus(play));
+                Assert.Equal(30, Bonus(play));                             // as offered
                 play.Start();                                              // seen today: not offered again
                 Assert.DoesNotContain(offer, play.Do("wait 25"));
             }
@@ -292,6 +292,7 @@ namespace Game.Tests
                 shown = play.Do("answer " + T("MINIGAME_PRENDRE"), "answer " + T("OUI"), "wait 1");
                 Assert.Contains("[ad] rewarded video YOUR_PLACEMENT_CODE", shown);
                 Assert.Equal("7", Sent(play, "saveMiniGame", "turnNumber"));
+                Assert.Contains(T("MINIGAME_GAIN_X").Replace("$x", "70"), shown);   // credited as sent, past 50
                 lock (play.Server.Players) Me(play).MiniGameDay = null;
                 VidCoin.Available = false;
                 play.Do("answer OK", "click UI/MiniGame LaunchGame", "wait 1", "click UI/MiniGame Turn", "wait 5", "click UI/MiniGame Choose 1", "wait 1");

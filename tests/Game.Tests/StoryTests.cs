@@ -184,7 +184,11 @@ namespace Game.Tests
                 Assert.Null(Shown(play, "UI/PopupNewChapitre/Text"));
 
                 Next(play);
-                play.Do("wait 1");
+                Next(play);
+                play.Do("wait 2");                                      // the fade to the next scene
+                Next(play);
+                play.Do("wait 3");
+                Assert.Equal((2, 3, 1), (Me(play).Chapitre, Me(play).Scene, Me(play).Phrase));
                 Assert.Equal("To be continued...", Shown(play, Texte));
                 int spends = Spends(play), energy = Me(play).Energie;
                 Assert.Contains("[dialog] Information: You're at the end of the story so far.", Next(play));
@@ -272,7 +276,6 @@ namespace Game.Tests
         {
             using (var play = new Play(At(1, 1, 4))) {
                 Start(play);
-                ((GameObject)Resources.Load("FG/rain", typeof(GameObject))).AddComponent<SpriteRenderer>();
                 Camera cam = Camera.main;
                 float size = cam.orthographicSize;
                 string shown = play.Do("click Story ClickOnChoix 0");

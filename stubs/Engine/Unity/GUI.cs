@@ -27,7 +27,7 @@ namespace UnityEngine
         public static bool Button(Rect position, string text)
         {
             Runtime.gui.Add("gui button: " + text);
-            if (Runtime.pressedGui == null || Runtime.pressedGui != text)
+            if (Runtime.pressedGui == null || Runtime.pressedGui != text || --Runtime.pressedGuiNth > 0)
                 return false;
             Runtime.pressedGui = null;
             return true;

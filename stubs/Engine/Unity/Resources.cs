@@ -36,7 +36,8 @@ namespace UnityEngine
 
         public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
 
-        // A .prefab file gives a blank GameObject template, an image a Sprite (or Texture2D), a sound
+        // A .prefab file gives a blank GameObject template (with a SpriteRenderer showing a blank
+        // sprite when a line of the file says SpriteRenderer), an image a Sprite (or Texture2D), a sound
         // an AudioClip, anything else a TextAsset; null when absent or not of that type.
         public static Object Load(string path, Type type)
         {
@@ -100,7 +101,10 @@ namespace UnityEngine
             Object asset;
             if (!loaded.TryGetValue(key, out asset)) {
                 if (ext == ".prefab") {
-                    asset = new GameObject(name, false);
+                    GameObject go = new GameObject(name, false);
+                    if (File.ReadLines(file).Contains("SpriteRenderer"))
+                        go.AddComponent<SpriteRenderer>().sprite = Sprite.Create(new Texture2D(8, 8), new Rect(0, 0, 8, 8), new Vector2(0.5f, 0.5f));
+                    asset = go;
                 } else if (image) {
                     Texture2D tex = new Texture2D(2, 2);
                     tex.LoadImage(File.ReadAllBytes(file));

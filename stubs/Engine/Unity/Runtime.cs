@@ -43,6 +43,7 @@ namespace UnityEngine
         internal static List<string> gui = new List<string>();   // this frame's IMGUI, as Look lines
         static List<string> lastGui = new List<string>();
         internal static string pressedGui;
+        internal static int pressedGuiNth;   // the Nth button of that label
 
         public static float GameTime { get { return (float)(framesDone * (double)FrameTime); } }
 
@@ -190,7 +191,17 @@ namespace UnityEngine
 
         public static void Pause(bool pause) { Broadcast("OnApplicationPause", pause); }
 
-        public static void PressGui(string label) { pressedGui = label; }
+        // "LABEL N" presses the Nth button called LABEL, unless the last frame drew a button called "LABEL N".
+        public static void PressGui(string label)
+        {
+            int cut = label.LastIndexOf(' '), nth;
+            if (cut < 0 || !int.TryParse(label.Substring(cut + 1), out nth) || lastGui.Contains("gui button: " + label)) {
+                cut = label.Length;
+                nth = 1;
+            }
+            pressedGui = label.Substring(0, cut);
+            pressedGuiNth = nth;
+        }
 
         public static IEnumerable<GameObject> Roots { get { return roots.ToArray(); } }
 
