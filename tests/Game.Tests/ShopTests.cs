@@ -250,7 +250,13 @@ namespace Game.Tests
         {
             using (var play = new Play()) {
                 Begin(play);
-                play.Do("click UI/SecretPopup PlayForward", "wait 1");
+                Player me = Me(play);
+                (me.Chapitre, me.Scene, me.Phrase) = (2, 1, 2);
+                play.Start();
+                play.Do("wait 11", "answer No");                        // the daily-video offer again
+                Assert.False(Shown("UI/SecretPopup"));
+                play.Do("click Story ClickOnPnjTexte", "wait 3");        // on to 2_2_1, "histoiresecrete,1"
+                Assert.True(Shown("UI/SecretPopup"));
                 int sent = play.Server.Actions.Count;
                 Assert.Contains("[store] purchase refused: " + Root + "histoiresecrete1", play.Do("click UI/SecretPopup/SecretStoryButton OnClick", "wait 1"));
                 Assert.Contains("ab_get", play.Server.Actions.Skip(sent));
@@ -261,7 +267,7 @@ namespace Game.Tests
                 Assert.False(Shown("UI/SecretPopup"));
                 Assert.Equal(new[] { "receipt-" + Root + "histoiresecrete1-1" }, Me(play).Receipts);
                 Assert.DoesNotContain("[dialog]", shown);                  // the secret step does not take it for its own
-                Assert.DoesNotContain("histoire_spendenergie", play.Server.Actions);
+                Assert.DoesNotContain("histoire_spendenergie", play.Server.Actions.Skip(sent));
             }
         }
 
