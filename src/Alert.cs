@@ -21,7 +21,7 @@ public class Alert : MonoBehaviour {
 	}
 	static public Alert GetInstance(){ 
 		if (Instance == null) {
-			Instance = new Alert();
+			Instance = new GameObject ("AlertContainer").AddComponent<Alert> ();
 		}
 		return Instance;
 	}

@@ -37,6 +37,7 @@ public class CameraShake : MonoBehaviour {
 		}
 
 		camSize = cam.orthographicSize;
+		originalPos = camTransform.localPosition;
 
 	}
 	void  OnEnable()

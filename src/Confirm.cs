@@ -6,6 +6,7 @@ using Prime31;
 public class Confirm : MonoBehaviour {
 	private Confirm.CallbackEventHandler callback;
 	private Confirm.CallbackEventHandler callback2;
+	private string yesLabel;
 	
 	static private Confirm Instance = null;
 	
@@ -33,8 +34,11 @@ public class Confirm : MonoBehaviour {
 	public void Display (CallbackEventHandler c, string confirmText){
 		callback = c;
 		callback2 = null;
+		yesLabel = i18n.GetInstance().getTranslation("OUI");
 		Prime31.EtceteraAndroid.showAlert(i18n.GetInstance().getTranslation("ALERTE"), confirmText, i18n.GetInstance().getTranslation("OUI"), i18n.GetInstance().getTranslation("NON"));
 		
+		Prime31.EtceteraAndroidManager.alertButtonClickedEvent -= ClickOnAndroid;
+		Prime31.EtceteraAndroidManager.alertCancelledEvent -= No;
 		Prime31.EtceteraAndroidManager.alertButtonClickedEvent += ClickOnAndroid;
 		Prime31.EtceteraAndroidManager.alertCancelledEvent += No;
 	}
@@ -42,32 +46,37 @@ public class Confirm : MonoBehaviour {
 	public void Display (CallbackEventHandler c1, CallbackEventHandler c2, string confirmText, string btn1, string btn2){
 		callback = c1;
 		callback2 = c2;
+		yesLabel = btn1;
 		Prime31.EtceteraAndroid.showAlert(i18n.GetInstance().getTranslation("ALERTE"), confirmText, btn1, btn2);
 		
+		Prime31.EtceteraAndroidManager.alertButtonClickedEvent -= ClickOnAndroid;
+		Prime31.EtceteraAndroidManager.alertCancelledEvent -= No;
 		Prime31.EtceteraAndroidManager.alertButtonClickedEvent += ClickOnAndroid;
 		Prime31.EtceteraAndroidManager.alertCancelledEvent += No;
 	}
 	
 	public void ClickOnAndroid(string s){
 		if(s.ToLower() == i18n.GetInstance().getTranslation("OUI").ToLower() 
-		   ||  s.ToLower()  == i18n.GetInstance().getTranslation("MINIGAME_PRENDRE").ToLower()){
+		   ||  s.ToLower()  == i18n.GetInstance().getTranslation("MINIGAME_PRENDRE").ToLower()
+		   ||  s == yesLabel){
 			Yes();
 		}else{
 			No();
 		}
 	}
 	
+	// The handlers go before the callback runs, so a dialog the callback opens keeps its own.
 	public void Yes(){
-		callback ();
 		Prime31.EtceteraAndroidManager.alertButtonClickedEvent -= ClickOnAndroid;
 		Prime31.EtceteraAndroidManager.alertCancelledEvent -= No;
+		callback ();
 	}
 	
 	public void No(){
-		if(callback2!=null)
-			callback2 ();
 		Prime31.EtceteraAndroidManager.alertButtonClickedEvent -= ClickOnAndroid;
 		Prime31.EtceteraAndroidManager.alertCancelledEvent -= No;
+		if(callback2!=null)
+			callback2 ();
 	}
 
 	public delegate void CallbackEventHandler();

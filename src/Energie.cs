@@ -127,16 +127,16 @@ public class Energie : MonoBehaviour {
     }
 
     /// <summary>
-    /// Re-finds the popups by scene path when the serialized references are missing or lack the
-    /// expected component.
+    /// Re-finds the popups under UI, active or not, when the serialized references are missing or
+    /// lack the expected component.
     /// </summary>
     private void OpenBanque() {
         
         if(this.EarlyBirdPopup == null || this.EarlyBirdPopup.GetComponent<Earlybird>() == null) {
-            this.EarlyBirdPopup = GameObject.Find("UI/PanelEarlyBirdPopup");
+            this.EarlyBirdPopup = GameObject.Find("UI").transform.Find("PanelEarlyBirdPopup").gameObject;
         }
         if (this.BanquePopup == null || this.BanquePopup.GetComponent<BanquePopup>() == null) {
-            this.BanquePopup = GameObject.Find("UI/PanelBankPopup");
+            this.BanquePopup = GameObject.Find("UI").transform.Find("PanelBankPopup").gameObject;
         }
             
 

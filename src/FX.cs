@@ -46,9 +46,9 @@ public class FX : MonoBehaviour
 	void EndEffectNOW()
 	{
 		if (bFadeOut)
-			this.FadeOut(0);
+			StartCoroutine(this.FadeOut(0));
 		else if (bFadeIn)
-			this.FadeIn (0);
+			StartCoroutine(this.FadeIn (0));
 	}
 	
 	IEnumerator FadeOut(float d)

@@ -47,7 +47,7 @@ public class FadeOut : MonoBehaviour {
 	public IEnumerator DestroyFader()
 	{
 		this.ScreenFaderGO.SetActive (false);
-		this.DestroyOldFaders ();
+		StartCoroutine (this.DestroyOldFaders ());
 		yield break;
 	}
 	

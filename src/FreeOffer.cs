@@ -8,7 +8,7 @@ public class FreeOffer : MonoBehaviour {
 		return instance;
 	}
 
-	void start()
+	void Start()
 		{
 		instance = this;
 		}

@@ -49,7 +49,8 @@ public class GetTimeStamp : MonoBehaviour
 	CallbackEventHandler callback;
 	public IEnumerator GetServerTime(CallbackEventHandler c)
 	{
-		callback = c;
+		// Callers waiting at once are all answered by the next server time, each once.
+		callback += c;
 
 		Debug.LogWarning("GetServerTime");
 
@@ -69,8 +70,10 @@ public class GetTimeStamp : MonoBehaviour
 
 		lastServerTime = result ;
 
-		if (GetInstance ().callback != null)
-			GetInstance ().callback.Invoke (result);
+		CallbackEventHandler waiting = GetInstance ().callback;
+		GetInstance ().callback = null;
+		if (waiting != null)
+			waiting.Invoke (result);
 		
 	}
 }

@@ -37,10 +37,11 @@ public class HistoireDB {
         JSONNode J = JSON.Parse(str);
         int count = J["HistoireDB"].Count;
 
-        // Rows are cleared for any payload other than "{}", but arrKeys is never cleared. Loading
-        // twice therefore keeps the old keys in the list.
+        // Rows, their keys and the chapter count are cleared for any payload other than "{}".
         if (str != "{}") {
             this.Rows.Clear();
+            this.arrKeys.Clear();
+            nbChapitre = -1;
         }
         for (int i = 0; i < count; i++) {
             HistoireDBRow R = new HistoireDBRow(J["HistoireDB"][i]);

@@ -190,25 +190,25 @@ public class HistoireDBRow {
         // A volume that is absent or an empty string falls back to 1, meaning full volume. An
         // explicit 0 is kept, which allows silence. A non-numeric string becomes 0 through
         // AsFloat.
-        if (Node["sound1volume"] != null && Node["sound1volume"] != string.Empty) {
+        if (Node["sound1volume"] != null && Node["sound1volume"].Value != string.Empty) {
             this._SOUND1_VOLUME = Node["sound1volume"].AsFloat;
         } else {
             this._SOUND1_VOLUME = 1;
         }
 
-        if (Node["sound2volume"] != null && Node["sound2volume"] != string.Empty) {
+        if (Node["sound2volume"] != null && Node["sound2volume"].Value != string.Empty) {
             this._SOUND2_VOLUME = Node["sound2volume"].AsFloat;
         } else {
             this._SOUND2_VOLUME = 1;
         }
 
-        if (Node["sound3volume"] != null && Node["sound3volume"] != string.Empty) {
+        if (Node["sound3volume"] != null && Node["sound3volume"].Value != string.Empty) {
             this._SOUND3_VOLUME = Node["sound3volume"].AsFloat;
         } else {
             this._SOUND3_VOLUME = 1;
         }
 
-        if (Node["sound4volume"] != null && Node["sound4volume"] != string.Empty) {
+        if (Node["sound4volume"] != null && Node["sound4volume"].Value != string.Empty) {
             this._SOUND4_VOLUME = Node["sound4volume"].AsFloat;
         } else {
             this._SOUND4_VOLUME = 1;

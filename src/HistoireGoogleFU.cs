@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Text;
 using SimpleJSON;
 using System;
+using System.Globalization;
 using CodeStage.AntiCheat.ObscuredTypes;
 using CodeStage.AntiCheat.Storage;
 
@@ -480,9 +481,8 @@ public class HistoireGoogleFU : MonoBehaviour
         for (int i = 0; i < QTEList.Count; i++)
         {
             QTE qte = QTEList[i];
-            // Unlike the display loop this does not skip taps already marked, so a tap marks the
-            // first window open now even if it was already tapped.
-            if (qte._DELAY <= timeInScreen && (qte._DELAY + qte._DURATION) >= timeInScreen)
+            // Like the display loop, this skips taps already marked, so a tap marks the window shown.
+            if (qte.tapped == false && qte._DELAY <= timeInScreen && (qte._DELAY + qte._DURATION) >= timeInScreen)
             {
                 qte.tapped = true;
                 Config.GetInstance().QTEBtn.SetActive(false);
@@ -716,11 +716,11 @@ public class HistoireGoogleFU : MonoBehaviour
         // no fade.
         if (t[0] == "in")
         {
-            go.SendMessage("FadeIn", float.Parse(t[1]));
+            go.SendMessage("FadeIn", float.Parse(t[1], CultureInfo.InvariantCulture));
         }
         else if (t[0] == "out")
         {
-            go.SendMessage("FadeOut", float.Parse(t[1]));
+            go.SendMessage("FadeOut", float.Parse(t[1], CultureInfo.InvariantCulture));
         }
     }
 
@@ -761,14 +761,14 @@ public class HistoireGoogleFU : MonoBehaviour
         {
             // An empty zoom or translation string leaves the camera as it was on the previous
             // screen.
-            CameraFX.GetInstance().orthographicSize = float.Parse(ecran._CAMERA_ZOOM);
+            CameraFX.GetInstance().orthographicSize = float.Parse(ecran._CAMERA_ZOOM, CultureInfo.InvariantCulture);
             CameraFX.GetInstance().MustZoom = true;
         }
         if (ecran._CAMERA_TRANSLATE != string.Empty)
         {
             // Translation is "x|y" in world units; z is always 0.
             string[] tmp1 = ecran._CAMERA_TRANSLATE.Split('|');
-            CameraFX.GetInstance().TranslateFinish = new Vector3(float.Parse(tmp1[0]), float.Parse(tmp1[1]), 0);
+            CameraFX.GetInstance().TranslateFinish = new Vector3(float.Parse(tmp1[0], CultureInfo.InvariantCulture), float.Parse(tmp1[1], CultureInfo.InvariantCulture), 0);
             CameraFX.GetInstance().MustTranslate = true;
         }
         bool previousHasPNJ = PersonnageSurCetEcran(previousEcran);
@@ -1129,7 +1129,7 @@ public class HistoireGoogleFU : MonoBehaviour
             inCutScene = true;
             // The cutscene type is a comma list whose second field is the duration in seconds;
             // parse fails if it is missing.
-            CutSceneDuration = float.Parse(ecran._TYPE.Split(","[0])[1]);
+            CutSceneDuration = float.Parse(ecran._TYPE.Split(","[0])[1], CultureInfo.InvariantCulture);
             // _QTE
             QTEList = new List<QTE>();
             QTEPid = 0;

@@ -60,6 +60,9 @@ public class HorizontalScrollToSelected : MonoBehaviour
 
 		//Horizontal
 		float contentWidth = m_ContentRectTransform.rect.width - m_RectTransform.rect.width;
+		// Content no wider than the view has nowhere to scroll.
+		if (contentWidth <= 0)
+			return;
 		float selectedPivotDistanceToTop = m_SelectedRectTransform.localPosition.x - m_SelectedRectTransform.rect.width/2;
 		float contentPivotDistanceToTop = m_ScrollRect.normalizedPosition.x * contentWidth ;
 		

@@ -28,7 +28,7 @@ public class InfiniteScroll : MonoBehaviour {
 		backgroundPart.AddLast(InfiniteGO.transform);
 
 		do {
-			GameObject g = (GameObject) Instantiate(InfiniteGO, new Vector3(InfiniteGO.transform.position.x - width*(dir), InfiniteGO.transform.position.y, InfiniteGO.transform.position.z),Quaternion.identity);
+			GameObject g = (GameObject) Instantiate(InfiniteGO, new Vector3(InfiniteGO.transform.position.x - currentWidth*(dir), InfiniteGO.transform.position.y, InfiniteGO.transform.position.z),Quaternion.identity);
 			g.transform.SetParent(this.transform);
 			backgroundPart.AddLast(g.transform);
 			currentWidth += width;

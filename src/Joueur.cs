@@ -109,6 +109,11 @@ public class Joueur : MonoBehaviour
 		AndroidJavaObject mAdInfo = mAdsIdClient.CallStatic<AndroidJavaObject> ("getAdvertisingIdInfo", mUnityActivity); //Retrieve native class AdvertisingIdClient
 		AdvertisingID = mAdInfo.Call<string> ("getId").ToString ();
 		isIDFATrackingEnabled = mAdInfo.Call<bool> ("isLimitAdTrackingEnabled");
+		// The Java references are released here rather than left to finalization.
+		mAdInfo.Dispose ();
+		mAdsIdClient.Dispose ();
+		mUnityActivity.Dispose ();
+		mUnityPlayerClass.Dispose ();
 		Debug.Log ("Android Ads ID " + AdvertisingID);
 		return AdvertisingID;
 	}
@@ -307,6 +312,7 @@ public class Joueur : MonoBehaviour
 			HistoireGoogleFU.GetInstance ().TimeConsumingNbFilleul = nbFilleuls;
 			if (callbackFilleul != null) {
 				GetNbFilleuls (callbackFilleul);
+				callbackFilleul = null;
 			}
 		}
 		// Cleared before the screen starts, which allows the next reconnection.
@@ -328,27 +334,29 @@ public class Joueur : MonoBehaviour
 		
 		videoDuJourInProgress = true;
 		
-		// MyIronSource is checked before MyVidCoin; when neither has a video, nothing is shown.
+		// MyIronSource is checked before MyVidCoin; when neither has a video, nothing is shown. An
+		// offer stays in progress until it is answered.
 		if (MyIronSource.GetInstance ().Available ()) {
 			
 			Confirm.GetInstance ().Display (SeeVideoDuJour, delegate {
-				
+				videoDuJourInProgress = false;
 				Config.GetInstance ().video_jour = false;
 			}, i18n.GetInstance ().getTranslation ("VIDEO_APRES_MINIJEU"), 
                 i18n.GetInstance().getTranslation("OUI"), i18n.GetInstance().getTranslation("NON"));
 		} else if (MyVidCoin.GetInstance ().VideoAvailable) {
 			Confirm.GetInstance ().Display (SeeVideoDuJour, delegate {
-				
+				videoDuJourInProgress = false;
 				Config.GetInstance ().video_jour = false;
 			}, i18n.GetInstance ().getTranslation ("VIDEO_APRES_MINIJEU"), 
                 i18n.GetInstance().getTranslation("OUI"), i18n.GetInstance().getTranslation("NON"));
+		} else {
+			videoDuJourInProgress = false;
 		}
-		videoDuJourInProgress = false;
 	}
 	
 	public void SeeVideoDuJour ()
 	{
-		
+		videoDuJourInProgress = false;
 		// Cleared before playback, so the offer is not repeated even if the video does not
 		// complete.
 		Config.GetInstance ().video_jour = false;

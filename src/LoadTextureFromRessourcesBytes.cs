@@ -53,6 +53,9 @@ public class LoadTextureFromRessourcesBytes : MonoBehaviour
 			lTheTexture = mb.FastBlur (lTheTexture, BlurRadius, BlurIteration);
 			BlurIt = false;
 		}	
+		// The texture shown before is freed; the new one is kept for the next load and OnDestroy.
+		Destroy (tex);
+		tex = lTheTexture;
 		go.GetComponent<SpriteRenderer> ().sprite = Sprite.Create (lTheTexture, new Rect(0, 0, lTheTexture.width, lTheTexture.height), new Vector2(0.5f, 0.5f));
 		go.transform.localScale = Scale;
 	}

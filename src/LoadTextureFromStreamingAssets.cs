@@ -71,6 +71,9 @@ public class LoadTextureFromStreamingAssets : MonoBehaviour
 		WWW www = new WWW (filePath);
 		
 		yield return www;
+		// A missing or unreadable file leaves the picture and the cache as they are.
+		if (www.error != null)
+			yield break;
 		tex = www.texture;
 		go.GetComponent<SpriteRenderer> ().sprite = Sprite.Create (tex, new Rect (0, 0, tex.width, tex.height), new Vector2 (0.5f, 0.5f));
 		// The scale of 2 is applied only after a download; a load from the cache keeps the current

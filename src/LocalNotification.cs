@@ -27,7 +27,7 @@ public class LocalNotification : MonoBehaviour
 		int id;
 		AndroidNotificationConfiguration notif = new AndroidNotificationConfiguration( sec, "Hey", msg, string.Empty ) { extraData = string.Empty, groupKey = "comeback", smallIcon = "notif_small", largeIcon="notify"};
 		
-		notif.sound = true;
+		notif.sound = sound;
 		notif.vibrate = true;
 		// Returns the plugin id, which callers save so they can cancel this notification later.
 		id = EtceteraAndroid.scheduleNotification( notif );

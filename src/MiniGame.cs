@@ -61,6 +61,7 @@ public class MiniGame : MonoBehaviour {
 				EventSystem.current.SetSelectedGameObject(StartBtn);
 
 			}else{
+				BackButton.GetInstance().Unregister(Close);
 				Pastille.GetComponent<Pastille>().SetBadge(0);
 				for (int i=0;i<PastillePointer.GetInstance().pastille.Length;i++){
 					PastillePointer.GetInstance().pastille[i].GetComponent<Pastille>().Refresh();
@@ -74,6 +75,7 @@ public class MiniGame : MonoBehaviour {
 			}
 				
 		}, delegate(){
+			BackButton.GetInstance().Unregister(Close);
 			Alert.GetInstance().Display(
 				delegate () {
 					Application.LoadLevelAsync("Main");

@@ -59,9 +59,10 @@ public class MoreAppsPopup : MonoBehaviour
 				alreadyLoad = true;
 				openning = false;
 
-				// Populate runs after a one-second delay.
+				// Populate runs after a one-second delay, when the catalog arrived.
 				yield return new WaitForSeconds (1f);
-				Populate ();
+				if (apps != null)
+						Populate ();
 
 				if (openAfter) {
 						MoreAppsPopupGO.GetComponent<TweenUIPosition> ().PlayForward ();

@@ -327,12 +327,15 @@ public class MyGPGS : MonoBehaviour
             .GetStats((rc, stats) =>
             {
                 Debug.Log("rc " + rc);
+                // A failed request (a positive status code) has no stats to post.
+                if (rc > 0)
+                    return;
 
                 GetWWWCrypt wcrypt = GetWWWCrypt.GetInstance();
 
                 SortedDictionary<string, string> postInfo = new SortedDictionary<string, string>();
                 // The churn probability is sent as text made by concatenating it with an empty
-                // string. The status code rc is only logged, so stats is used whatever its value.
+                // string.
                 postInfo.Add("churn", string.Empty + stats.ChurnProbability);
                 
                 // Both the success and failure handlers are empty, so the gateway's reply is

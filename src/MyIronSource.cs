@@ -70,7 +70,7 @@ public class MyIronSource : MonoBehaviour
     {
         Debug.Log("MY IRON SOURCE VideoAvailabilityChangedEvent ");
         //this will be false when a video starts playing and become true once the video ends
-        bool rewardedVideoAvailability = available;
+        rewardedVideoAvailability = available;
     }
 
     void VideoStartEvent()

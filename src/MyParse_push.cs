@@ -63,10 +63,11 @@ public class MyParse_push : MonoBehaviour {
 		GC.POST(urlRegisterPush, Data, SD2 => {
 			
 		}, delegate() {
-			
+			alreadyGetPushToken = false;
+			MyPlayerPrefs.SetInt ("alreadyGetPushToken", 0);
 		});
-		// The flag is saved as soon as the POST is issued, not in its callbacks, so later launches
-		// skip registration whatever the server answers.
+		// The flag is saved as soon as the POST is issued; a failed request clears it again, so the
+		// next launch registers anew.
 		alreadyGetPushToken = true;
 		MyPlayerPrefs.SetInt ("alreadyGetPushToken", 1);
 	}

@@ -32,13 +32,13 @@ public class OSXMarketExample : MonoBehaviour {
 
 
 		if(GUI.Button(new Rect(x, left, wcount, hcont), "Perfrom Buy")) {
-			OSXPaymentManagerExample.buyItem("your.product.id1.here");
+			OSXPaymentManagerExample.buyItem(OSXPaymentManagerExample.SMALL_PACK);
 		}
 
 
 		x += offsetX;
 		if(GUI.Button(new Rect(x, left, wcount, hcont), "Perfrom Buy2")) {
-			OSXPaymentManagerExample.buyItem("your.product.id2.here");
+			OSXPaymentManagerExample.buyItem(OSXPaymentManagerExample.NC_PACK);
 		}
 		
 		x += offsetX;

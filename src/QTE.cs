@@ -17,13 +17,13 @@ public class QTE {
 
 
 
-		// Needs four comma-separated numbers, parsed in the current culture. Fewer values throw,
-		// and extra ones are ignored.
+		// Needs four comma-separated numbers with a dot for decimals, whatever the device's
+		// culture. Fewer values throw, and extra ones are ignored.
 		string[] split=c.Split(","[0]);
-		_X = float.Parse (split [0]);
-		_Y = float.Parse (split [1]);
-		_DELAY = float.Parse (split [2]);
-		_DURATION = float.Parse (split [3]);
+		_X = float.Parse (split [0], System.Globalization.CultureInfo.InvariantCulture);
+		_Y = float.Parse (split [1], System.Globalization.CultureInfo.InvariantCulture);
+		_DELAY = float.Parse (split [2], System.Globalization.CultureInfo.InvariantCulture);
+		_DURATION = float.Parse (split [3], System.Globalization.CultureInfo.InvariantCulture);
 
 		tapped = false;
 	}

@@ -53,6 +53,9 @@ public class SoundManager : MonoBehaviour {
 		float _volume = 0f;
 		while (_volume < volume)
 		{
+			// A fade-out or another sound started on the source meanwhile lowers the volume.
+			if (audioSource.volume < _volume)
+				yield break;
 			// The volume rises 0.3 per second, so reaching 0.6 takes about two seconds. A target
 			// of zero or less skips the loop.
 			_volume += 0.3f * Time.deltaTime;
@@ -78,6 +81,9 @@ public class SoundManager : MonoBehaviour {
 		// the source is stopped.
 		while (volume > 0)
 		{
+			// A sound launched on the source meanwhile sets its own volume: it is left playing.
+			if (audioSource.volume != volume)
+				yield break;
 			volume -= 0.3f * Time.deltaTime;
 			audioSource.volume = volume;
 			yield return null;

@@ -129,12 +129,14 @@ public class Support : MonoBehaviour {
 			}
 						
 			// Pressing down on CloseBtn lands on the first row, which is also selected at the
-			// start.
+			// start. An empty FAQ opens with no row.
+			if (max > 0) {
 			nav = SupportPopup.transform.Find("CloseBtn").gameObject.GetComponent<Button>().navigation;
 		    nav.selectOnDown = tabBtn[0].GetComponent<Button>();
 			SupportPopup.transform.Find("CloseBtn").gameObject.GetComponent<Button>().navigation = nav;
 			
 			EventSystem.current.SetSelectedGameObject(tabBtn[0]);
+			}
 			
 			OpenPopup();
 

@@ -60,6 +60,9 @@ public class VerticalScrollToSelected : MonoBehaviour
 		// maxPosition2 is the scrollable range. currentY converts the current normalized position
 		// into the same units as newPosition2.
 		var maxPosition2 = m_ContentRectTransform.rect.height - m_RectTransform.rect.height;
+		// Content no taller than the view has nowhere to scroll.
+		if (maxPosition2 <= 0)
+			return;
 		var newPosition2 = m_ContentRectTransform.rect.height - itemPosition.y;
 		
 		var currentY = m_ScrollRect.normalizedPosition.y * maxPosition2;

@@ -141,6 +141,9 @@ public class VideoEveryXHours : MonoBehaviour {
         }
       );
     } else {
+      // Nothing was played, so the button stays unlocked for a later tap.
+      AvailableNow = true;
+      gameObject.GetComponent<Image>().color = new Color(1f, 0f, 0f);
       Alert.GetInstance().Display(
         delegate() {
         },

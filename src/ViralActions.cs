@@ -162,5 +162,6 @@ public class ViralActions : MonoBehaviour {
     if(ok) {
       SaveAction(actionsPossibles[0]);
     }
+    Destroy(ss);
   }
 }

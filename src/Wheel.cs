@@ -52,7 +52,7 @@ public class Wheel : MonoBehaviour {
   /// depending on i. Any unlisted amount gives 0; for example, 60 with i of 0 gives 318.5.
   /// </summary>
   private float ValueToAngle(int v) {
-    int i = UnityEngine.Random.Range(0, 1);
+    int i = UnityEngine.Random.Range(0, 2);
     if (v == 150) {
       return 93.5f;
     } else if (v == 60) {

@@ -281,7 +281,11 @@ namespace Game.Tests
             }
             using (var play = new Play(lang: "French")) {
                 GameObject.Find("UI/Menu/LikeBtn").GetComponent<OpenUrlBtn>().url_fr = "http://facebook.com/fr";
+                GameObject.Find("UI/MoreAppsPopup").GetComponent<MoreAppsPopup>().url = play.Server.Url + "missing.json";
+                play.Do("click UI/MoreAppsPopup Open");                          // asked before the catalog fails: it opens empty
                 Has(play.Do("wait 1", "click UI/Menu/LikeBtn Open"), "[url] http://facebook.com/fr");
+                play.Do("wait 1");
+                Assert.True(Shown("UI/MoreAppsPopup"));
             }
         }
 
@@ -555,6 +559,9 @@ namespace Game.Tests
                 play.Do("wait 2");
                 Assert.Null(first);
                 Assert.Equal("0", last);
+                last = null;
+                play.Do("focus false", "wait 400", "focus true", "wait 2");      // a later connect answers it no more
+                Assert.Null(last);
                 Assert.True(Active("UI/Album/Parrain/SaveParrainBtn") && CodeEditable());
                 play.Do("type UI/Album/Parrain/InputField zzzzzzz", "click UI/Album/Parrain/SaveParrainBtn OnClick", "wait 1");
                 Assert.Equal("zzzzzzz", MyPlayerPrefs.GetString("parrainId", string.Empty));   // an unknown code is kept too

@@ -100,6 +100,13 @@ namespace Game.Tests
                 Assert.Equal(new[] { "Cloud", "Cloud(Clone)" }, clouds.Select(t => t.name));
                 Assert.Equal(clouds[1].position.x + 21f, clouds[0].position.x, 3);
                 Assert.All(clouds, t => Assert.Equal("BG", t.GetComponent<SpriteRenderer>().sortingLayerName));
+                // A band of 7-unit pieces: copies side by side until the 21-unit view is covered.
+                InfiniteScroll band = new GameObject("Band").AddComponent<InfiniteScroll>();
+                band.speed = 0f;
+                band.InfiniteGO = new GameObject("Piece");
+                band.InfiniteGO.AddComponent<SpriteRenderer>().sprite = Sprite.Create(new Texture2D(700, 1), new Rect(0, 0, 700, 1), new Vector2(0.5f, 0.5f));
+                play.Do("wait 0.02");
+                Assert.Equal(new[] { 7f, 14f }, band.transform.Cast<Transform>().Select(t => t.position.x));
 
                 cam.gameObject.SendMessage("Shake", 1f);                // what a shaking story screen sends
                 Assert.Equal(16.2f, cam.orthographicSize, 3);
@@ -107,7 +114,7 @@ namespace Game.Tests
                 Assert.NotEqual(0f, cam.transform.position.x);
                 Assert.InRange(cam.transform.position.x, -0.7f, 0.7f);
                 play.Do("wait 1");
-                Assert.Equal(Vector3.zero, cam.transform.position);
+                Assert.Equal(new Vector3(0f, 0f, -10f), cam.transform.position);   // back where the scene put it
                 Assert.Equal(18f, cam.orthographicSize, 3);
 
                 CameraFX fx = CameraFX.GetInstance();
@@ -143,6 +150,12 @@ namespace Game.Tests
                 GameObject picture = GameObject.Find("Decor/Picture");
                 Assert.Equal(1, picture.GetComponent<SpriteRenderer>().sprite.texture.width);   // Bytes/blank, blurred once
                 Assert.False(picture.GetComponent<LoadTextureFromRessourcesBytes>().BlurIt);
+                // A blurred reload frees the texture shown before; the last one goes with the object.
+                Texture2D before = picture.GetComponent<SpriteRenderer>().sprite.texture;
+                picture.GetComponent<LoadTextureFromRessourcesBytes>().BlurIt = true;
+                play.Do("wait 0.02");
+                Texture2D after = picture.GetComponent<SpriteRenderer>().sprite.texture;
+                Assert.True(before == null && after != null);
                 Assert.Equal("gain1", GameObject.Find("Decor/GainPicture").GetComponent<SpriteRenderer>().sprite.name);
 
                 ChangeImageWithLanguage logo = UI("Menu/Logo").GetComponent<ChangeImageWithLanguage>();
@@ -165,6 +178,7 @@ namespace Game.Tests
                 Assert.Equal(Vector3.one, sky.transform.localScale);
                 logo = UI("Menu/Logo").GetComponent<ChangeImageWithLanguage>();
                 Assert.Same(logo.sprite_lg[0], logo.img.sprite);        // FR
+                Assert.True(after == null);                             // the reload destroyed the old scene
             }
         }
 
@@ -207,6 +221,9 @@ namespace Game.Tests
                 Assert.Equal(0.5f, album.horizontalNormalizedPosition, 3);
                 play.Do("click UI/Album/Images/Content/Image1 Click", "wait 1");
                 Assert.Equal(0f, album.horizontalNormalizedPosition, 3);
+                album.content.sizeDelta = new Vector2(300f, 300f);         // no wider than the view: nowhere to scroll
+                play.Do("click UI/Album/Images/Content/Image3 Click", "wait 1");
+                Assert.Equal(0f, album.horizontalNormalizedPosition);
 
                 Assert.Equal(0f, apps.verticalNormalizedPosition);
                 string shown = play.Do("click UI/MoreAppsPopup Open", "wait 1", "click UI/MoreAppsPopup/ScrollView/VLG/MoreAppsRow(Clone) Open", "wait 0.5");
@@ -349,8 +366,8 @@ namespace Game.Tests
                 play.Start(screen: "OSXMarket");
                 Assert.Contains("[dialog] StoreKit Inited: Avaliable products cound: 2", play.Out.ToString().Substring(from));
                 shown = play.Do("gui Perfrom Buy");
-                Assert.Contains("[store] purchase refused: your.product.id1.here", shown);
-                Assert.Contains("[dialog] Store Kit Response: product your.product.id1.here state: Failed", shown);
+                Assert.Contains("[store] purchase refused: my.product1", shown);
+                Assert.Contains("[dialog] Store Kit Response: product my.product1 state: Failed", shown);
                 Assert.Contains("[dialog] Success: Restore Success", play.Do("gui Restore Purshases"));
                 Assert.Contains("[dialog] Verification: Transaction verification status: 21002", play.Do("gui Verifay Last Purshase"));
 

@@ -299,6 +299,12 @@ namespace Game.Tests
                 shown = play.Do("answer " + T("MINIGAME_PRENDRE"), "wait 1");
                 Assert.DoesNotContain(T("VIDEO_APRES_MINIJEU"), shown);
                 Assert.Contains(T("MINIGAME_GAIN_X").Replace("$x", "20"), shown);
+
+                string pressed = null;                                      // any first label runs the first callback
+                play.Do("answer OK");
+                Confirm.GetInstance().Display(() => pressed = "first", () => pressed = "second", "Go on?", "Go", "Stay");
+                play.Do("answer Go");
+                Assert.Equal("first", pressed);
             }
         }
 
@@ -371,13 +377,11 @@ namespace Game.Tests
                 string shown = play.Do("click UI/Menu/VideoBtn PlayVideo", "wait 1");
                 Assert.Contains(T("VIDEO_AUCUNE_DISPO"), shown);
                 Assert.DoesNotContain("[host]", shown);
-                Assert.Equal(Color.white, GameObject.Find("UI/Menu/VideoBtn").GetComponent<Image>().color);   // tapped while red
+                Assert.Equal(new Color(1f, 0f, 0f), GameObject.Find("UI/Menu/VideoBtn").GetComponent<Image>().color);   // still unlocked
                 Assert.DoesNotContain("videoEveryXHours", play.Server.Actions);
 
-                VidCoin.Available = true;
-                play.Start();
-                play.Do("wait 1");
-                shown = play.Do("click UI/Menu/VideoBtn PlayVideo", "wait 1");
+                VidCoin.Available = true;                                   // a video now: the next tap plays it
+                shown = play.Do("answer OK", "click UI/Menu/VideoBtn PlayVideo", "wait 1");
                 Assert.Contains(T("VIDEO_VUE"), shown);
                 Assert.DoesNotContain("UI/Menu/VideoBtn", play.Look());
                 play.Start();

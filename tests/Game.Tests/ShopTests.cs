@@ -58,6 +58,7 @@ namespace Game.Tests
                 string screen = play.Look();
                 Assert.Contains("UI/PanelBankPopup/Packs/Pack7/Prix/Text: €99.99", screen);
                 Assert.DoesNotContain("UI/PanelBankPopup/FreeOne", screen);
+                Assert.Same(GameObject.Find("UI/PanelBankPopup/FreeOfferBtn").GetComponent<FreeOffer>(), FreeOffer.GetInstance());
                 int sent = play.Server.Actions.Count;
                 Assert.Contains("[ad] interstitial", play.Do("back", "wait 1"));
                 Assert.False(Shown("UI/PanelBankPopup"));
@@ -230,8 +231,11 @@ namespace Game.Tests
                 me.Phrase = 5;                                             // the condition met
                 me.Influence = 2;
                 play.Start();
-                Assert.DoesNotContain("[store]", play.Do("wait 3", "click UI/LongStory ClickOnEtapeSecrete", "wait 6"));
+                play.Do("wait 3");
+                GameObject oldFader = new GameObject("ScreenFader_old");        // left from an earlier fade
+                Assert.DoesNotContain("[store]", play.Do("click UI/LongStory ClickOnEtapeSecrete", "wait 6"));
                 Assert.Contains("UI/Interface/PnjTexte/Text: The gate opens onto a hidden garden.", play.Look());
+                Assert.False(oldFader.activeSelf);                              // put away at the fade's end
 
                 me.Phrase = 5;                                             // the normal way, once confirmed
                 play.Start();

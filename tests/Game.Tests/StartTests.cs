@@ -80,6 +80,22 @@ namespace Game.Tests
                 Assert.Contains("Backgrounds: classroom(Clone)", look);
                 Assert.Contains("Characters: alex(Clone)", look);
                 Assert.Contains("[sound] theme", shown);
+
+                // Stopped, then another sound launched on the source before the fade-out ends: it plays on.
+                AudioSource source = GameObject.Find("Sounds/Sound2").GetComponent<AudioSource>();
+                SoundManager.PlaySound(source.gameObject, "theme", 1f);
+                play.Do("wait 4");
+                SoundManager.StopSound(source.gameObject);
+                play.Do("wait 1");
+                SoundManager.PlaySound(source.gameObject, "thunder", 1f);
+                play.Do("wait 4");
+                Assert.True(source.isPlaying);
+                Assert.Equal(("thunder", 1f), (source.clip.name, source.volume));
+                SoundManager.PlaySound(source.gameObject, "theme", 1f);
+                play.Do("wait 1");
+                SoundManager.StopSound(source.gameObject);                   // while it fades in: it stops
+                play.Do("wait 4");
+                Assert.False(source.isPlaying);
             }
         }
 

@@ -2,6 +2,7 @@
 // screens, camera and layer effects, the back key and autoplay; then the rules they rest on.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using GameServer;
@@ -415,7 +416,7 @@ namespace Game.Tests
         {
             using (var play = new Play(At(1, 2, 1, (s, p) => {
                 s.Story.Rows["1_2_4"]["type"] = "cutscene,6";
-                s.Story.Rows["1_2_4"]["qte"] = "0,0,1,3|6";
+                s.Story.Rows["1_2_4"]["qte"] = "0,0,1,3|0,0,2,3|6";         // two windows that overlap
             }))) {
                 Start(play);
                 Next(play);
@@ -426,8 +427,17 @@ namespace Game.Tests
                 play.Do("click Story TapOnQTE", "wait 6");
                 Assert.Equal(4, Me(play).Phrase);
                 Assert.Equal("3", Shown(play, "UI/QTEBtn/Text"));
+                play.Do("click Story TapOnQTE", "wait 1.2");
+                Assert.Equal("3", Shown(play, "UI/QTEBtn/Text"));             // the second window, the first one tapped
                 play.Do("click Story TapOnQTE", "wait 6");
                 Assert.Equal(6, Me(play).Phrase);
+            }
+            CultureInfo phone = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("fr-FR");          // a phone whose decimals take a comma
+            try {
+                Assert.Equal((1.5f, 2.5f), (new QTE("0,0,1.5,2.5")._DELAY, new QTE("0,0,1.5,2.5")._DURATION));
+            } finally {
+                CultureInfo.CurrentCulture = phone;
             }
         }
 

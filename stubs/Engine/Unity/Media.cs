@@ -119,9 +119,11 @@ namespace UnityEngine
         public bool mute;
         public float volume = 1f;
 
-        public void Play() { Sound(clip); }
+        public bool isPlaying { get; private set; }
+
+        public void Play() { isPlaying = true; Sound(clip); }
         public void PlayOneShot(AudioClip clip) { Sound(clip); }
-        public void Stop() { }
+        public void Stop() { isPlaying = false; }
 
         // Heard unless there is no clip, the source is off or muted, or the listener is paused.
         void Sound(AudioClip c)
