@@ -251,12 +251,6 @@ public class HistoireGoogleFU : MonoBehaviour
             nextInProgress = false;
             return;
         }
-        if (!Config.GetInstance().Connected)
-        {
-            Alert.GetInstance().Display(() => { }, i18n.GetInstance().getTranslation("CONNEXION_EN_COURS"));
-            nextInProgress = false;
-            return;
-        }
         if (!Config.GetInstance().VersionOK)
         {
             Confirm.GetInstance().Display(() =>
@@ -684,19 +678,19 @@ public class HistoireGoogleFU : MonoBehaviour
         }
         // Character layers are lowered 2.5 units, 6 for a zoomed image and 1 for an unzoomed one,
         // before the offset is appended.
-        float dp1 = 0;
+        float characterOffsetY = 0;
         if (ch)
         {
-            dp1 = -2.5f;
+            characterOffsetY = -2.5f;
             if (img.EndsWith("_zoom"))
             {
-                dp1 = -6f;
+                characterOffsetY = -6f;
             }
             if (img.EndsWith("_dezoom"))
             {
-                dp1 = -1f;
+                characterOffsetY = -1f;
             }
-            y += dp1;
+            y += characterOffsetY;
         }
 
         if (translation != string.Empty)
@@ -767,8 +761,8 @@ public class HistoireGoogleFU : MonoBehaviour
         if (ecran._CAMERA_TRANSLATE != string.Empty)
         {
             // Translation is "x|y" in world units; z is always 0.
-            string[] tmp1 = ecran._CAMERA_TRANSLATE.Split('|');
-            CameraFX.GetInstance().TranslateFinish = new Vector3(float.Parse(tmp1[0], CultureInfo.InvariantCulture), float.Parse(tmp1[1], CultureInfo.InvariantCulture), 0);
+            string[] cameraTranslate = ecran._CAMERA_TRANSLATE.Split('|');
+            CameraFX.GetInstance().TranslateFinish = new Vector3(float.Parse(cameraTranslate[0], CultureInfo.InvariantCulture), float.Parse(cameraTranslate[1], CultureInfo.InvariantCulture), 0);
             CameraFX.GetInstance().MustTranslate = true;
         }
         bool previousHasPNJ = PersonnageSurCetEcran(previousEcran);
@@ -780,24 +774,6 @@ public class HistoireGoogleFU : MonoBehaviour
         {
             flou = "_flou";
         }
-        int CountBGIMG = 0;
-        if (ecran._BG1IMG != string.Empty)
-        {
-            CountBGIMG++;
-        }
-        if (ecran._BG2IMG != string.Empty)
-        {
-            CountBGIMG++;
-        }
-        if (ecran._BG3IMG != string.Empty)
-        {
-            CountBGIMG++;
-        }
-        if (ecran._BG4IMG != string.Empty)
-        {
-            CountBGIMG++;
-        }
-
         // Only one crossfade layer survives from the previous screen; it is always cleared before
         // a new one may be made.
         Destroy(BG_tmp); // pour les fondu en symphonie
@@ -1138,13 +1114,13 @@ public class HistoireGoogleFU : MonoBehaviour
             {
                 // Every field but the last is one tap definition; the last is the phrase id used
                 // when all taps are hit. With "a|b|12" two taps are built and 12 becomes QTEPid.
-                string[] tmp222 = ecran._QTE.Split("|"[0]);
-                for (int i = 0; i < tmp222.Length - 1; i++)
+                string[] qteFields = ecran._QTE.Split("|"[0]);
+                for (int i = 0; i < qteFields.Length - 1; i++)
                 {
-                    QTEList.Add(new QTE(tmp222[i]));
+                    QTEList.Add(new QTE(qteFields[i]));
                 }
                 // A tap string with a single field yields no taps and just the phrase id.
-                QTEPid = int.Parse(tmp222[tmp222.Length - 1]);
+                QTEPid = int.Parse(qteFields[qteFields.Length - 1]);
             }
         }
         else if (ecranType == "choix")
@@ -1195,21 +1171,21 @@ public class HistoireGoogleFU : MonoBehaviour
             {
                 // Field two of a hidden-story type names the story file; it is also the key suffix
                 // telling whether that story was already unlocked.
-                string[] tmp999 = ecran._TYPE.Split(","[0]);
-                int isAlreadyUpdated = MyPlayerPrefs.GetInt("chapitre-" + tmp999[1], 0);
+                string[] typeFields = ecran._TYPE.Split(","[0]);
+                int isAlreadyUpdated = MyPlayerPrefs.GetInt("chapitre-" + typeFields[1], 0);
                 if (isAlreadyUpdated == 0)
                 {
                     PopupSecretGO.GetComponent<TweenUIPosition>().PlayForward();
-                    PopupSecretGO.transform.Find("SecretStoryButton").GetComponent<SecretStoryBtn>().histoireFile = tmp999[1];
+                    PopupSecretGO.transform.Find("SecretStoryButton").GetComponent<SecretStoryBtn>().histoireFile = typeFields[1];
                 }
             }
             if (ecran._TYPE.StartsWith("secret"))
             {
-                string[] tmp999 = ecran._TYPE.Split(","[0]);
+                string[] typeFields = ecran._TYPE.Split(","[0]);
                 PopupLongueGO.GetComponent<LongStoryExpli>().Open();
                 // A long-story type needs at least five comma fields: fields two and five must be
                 // integers, field four is a string.
-                PopupLongueConfirmGO.GetComponent<LongStory>().Init(int.Parse(tmp999[1]), tmp999[3], int.Parse(tmp999[4]));
+                PopupLongueConfirmGO.GetComponent<LongStory>().Init(int.Parse(typeFields[1]), typeFields[3], int.Parse(typeFields[4]));
                 BtnPopupLongStoryGO.SetActive(true);
             }
             PnjChoixGO.SetActive(false);
