@@ -45,7 +45,7 @@ public class DisplayInAppEnergieBonus : MonoBehaviour {
 
 
 		int palierNormal=0;
-		int palierEarlyBird=0;
+		int palierReference=0;
 
 		// Tier -1 uses the early-bird amount and keeps productId without the A/B suffix.
 		if(palier==-1){
@@ -55,7 +55,7 @@ public class DisplayInAppEnergieBonus : MonoBehaviour {
 			palierNormal=Config.GetInstance().BanquePalierEnergie[palier];
 		}
 
-		palierEarlyBird=Config.GetInstance().BanquePalierEnergie[1];
+		palierReference=Config.GetInstance().BanquePalierEnergie[1];
  
 
 		decimal priceWOC = Banque.GetPriceWithoutCurrency(Config.GetInstance().inAppRoot+lproductId);
@@ -69,14 +69,14 @@ public class DisplayInAppEnergieBonus : MonoBehaviour {
 
 		if(priceWOCMedium <= 0){ return;}
   
-		Debug.Log("TARIF "+palier+" "+palierEarlyBird+" "+palierNormal+" "+priceWOC+" "+priceWOCMedium);
+		Debug.Log("TARIF "+palier+" "+palierReference+" "+palierNormal+" "+priceWOC+" "+priceWOCMedium);
  
-		float tarifEB = palierEarlyBird/(float)priceWOC;
+		float tarifReference = palierReference/(float)priceWOC;
  		float tarifM = palierNormal/(float)priceWOCMedium;
 		
 		// For example, 100 energy at 1.00 gives 100 per unit and 500 at 4.00 gives 125, so the
 		// label reads "+25%".
-		string bonus=Mathf.Round((tarifM/tarifEB-1f ) * 100)+"%";
+		string bonus=Mathf.Round((tarifM/tarifReference-1f ) * 100)+"%";
  
 		mStarted = true;
 

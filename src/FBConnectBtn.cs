@@ -7,7 +7,7 @@ using UnityEngine.UI;
 
 public class FBConnectBtn : MonoBehaviour {
 
-	bool OninitCompleteYet = false;
+	bool OnInitCompleteYet = false;
 
 	public bool LinkAccount = false;
 	bool bCanLink = false;
@@ -20,20 +20,20 @@ public class FBConnectBtn : MonoBehaviour {
 
 	void Update()
 	{
-		if (FB.IsInitialized && OninitCompleteYet == false) {
+		if (FB.IsInitialized && OnInitCompleteYet == false) {
 			OnInitComplete();
 		}
 	}
 
 	void OnInitComplete()
 	{
-		OninitCompleteYet = true;
+		OnInitCompleteYet = true;
 		if (FB.IsLoggedIn) {
 			Debug.LogWarning("FB Already : "+FBCaller.GetFBUserId());
 
 			if(LinkAccount) {
-				Text name = gameObject.transform.Find("Text").gameObject.GetComponent<Text>();
-				name.text = i18n.GetInstance().getTranslation("FB_CONNECT");
+				Text label = gameObject.transform.Find("Text").gameObject.GetComponent<Text>();
+				label.text = i18n.GetInstance().getTranslation("FB_CONNECT");
 				if(LinkingInProgress) {
 					FadeOut.GetInstance().RestoreFader();
 					Fader.Instance.FadeIn(0);
@@ -46,13 +46,13 @@ public class FBConnectBtn : MonoBehaviour {
 														FBConnectPopup.GetInstance().Close();
 				});
 			} else {
-				Text name = gameObject.transform.Find("Text").gameObject.GetComponent<Text>();
-				name.text = i18n.GetInstance().getTranslation("FB_DISCONNECT");
+				Text label = gameObject.transform.Find("Text").gameObject.GetComponent<Text>();
+				label.text = i18n.GetInstance().getTranslation("FB_DISCONNECT");
 			}
 		} else {
 			
-			Text name = gameObject.transform.Find("Text").gameObject.GetComponent<Text>();
-			name.text = i18n.GetInstance().getTranslation("FB_CONNECT");
+			Text label = gameObject.transform.Find("Text").gameObject.GetComponent<Text>();
+			label.text = i18n.GetInstance().getTranslation("FB_CONNECT");
 		}
 	}
 	public void linkingInProgress() {
@@ -63,7 +63,7 @@ public class FBConnectBtn : MonoBehaviour {
 	}
 	public void Logout() {
 		FB.LogOut();
-		OninitCompleteYet = false;
+		OnInitCompleteYet = false;
 		StartCoroutine("CheckForSuccessfulLogout");
 	}
 	

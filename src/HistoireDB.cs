@@ -24,11 +24,11 @@ public class HistoireDB {
     /// are left untouched.
     /// </summary>
     public bool LoadResources(string file) {
-        TextAsset P = Resources.Load(file) as TextAsset;
-        if (P == null) {
+        TextAsset textAsset = Resources.Load(file) as TextAsset;
+        if (textAsset == null) {
             return false;
         }
-        string str = P.ToString();
+        string str = textAsset.ToString();
         this.md5 = MD5.Md5Sum(str);
         this.LoadJSON(str);
         return true;

@@ -100,7 +100,7 @@ public class Joueur : MonoBehaviour
 			return string.Empty;
 		}
 		string AdvertisingID = string.Empty;
-		bool isIDFATrackingEnabled = false;
+		bool isLimitAdTrackingEnabled = false;
 		// Reaches the Google Play services advertising id client through JNI, passing the current
 		// Unity activity as context.
 		AndroidJavaClass mUnityPlayerClass = new AndroidJavaClass ("com.unity3d.player.UnityPlayer"); //Retrieve Unity class
@@ -108,7 +108,7 @@ public class Joueur : MonoBehaviour
 		AndroidJavaClass mAdsIdClient = new AndroidJavaClass ("com.google.android.gms.ads.identifier.AdvertisingIdClient"); // Retrieve companion class AdvertisingIdClient
 		AndroidJavaObject mAdInfo = mAdsIdClient.CallStatic<AndroidJavaObject> ("getAdvertisingIdInfo", mUnityActivity); //Retrieve native class AdvertisingIdClient
 		AdvertisingID = mAdInfo.Call<string> ("getId").ToString ();
-		isIDFATrackingEnabled = mAdInfo.Call<bool> ("isLimitAdTrackingEnabled");
+		isLimitAdTrackingEnabled = mAdInfo.Call<bool> ("isLimitAdTrackingEnabled");
 		// The Java references are released here rather than left to finalization.
 		mAdInfo.Dispose ();
 		mAdsIdClient.Dispose ();
@@ -123,14 +123,14 @@ public class Joueur : MonoBehaviour
 		if (Amazon.isItAmazon ()) {
 			return "0";
 		}
-		bool isIDFATrackingEnabled = false;
+		bool isLimitAdTrackingEnabled = false;
 		AndroidJavaClass mUnityPlayerClass = new AndroidJavaClass ("com.unity3d.player.UnityPlayer"); //Retrieve Unity class
 		AndroidJavaObject mUnityActivity = mUnityPlayerClass.GetStatic<AndroidJavaObject> ("currentActivity"); //retrieve Unity Activity
 		AndroidJavaClass mAdsIdClient = new AndroidJavaClass ("com.google.android.gms.ads.identifier.AdvertisingIdClient"); // Retrieve companion class AdvertisingIdClient
 		AndroidJavaObject mAdInfo = mAdsIdClient.CallStatic<AndroidJavaObject> ("getAdvertisingIdInfo", mUnityActivity); //Retrieve native class AdvertisingIdClient
-		isIDFATrackingEnabled = mAdInfo.Call<bool> ("isLimitAdTrackingEnabled");
+		isLimitAdTrackingEnabled = mAdInfo.Call<bool> ("isLimitAdTrackingEnabled");
 		// Reports "1" when the user has limited ad tracking, otherwise "0".
-		if (isIDFATrackingEnabled) {
+		if (isLimitAdTrackingEnabled) {
 			return "1";	
 		}
 		return "0";

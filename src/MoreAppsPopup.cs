@@ -9,7 +9,7 @@ public class MoreAppsPopup : MonoBehaviour
 
 		public string url = "http://catalog.example/apps.json";
 
-		private bool openning = false;
+		private bool loading = false;
 		private bool openAfter = false;
 		private bool alreadyLoad = false;
 
@@ -35,10 +35,10 @@ public class MoreAppsPopup : MonoBehaviour
 		private IEnumerator Load ()
 		{
 				// Guards against two loads running at once.
-				if (openning) {
+				if (loading) {
 						yield break;
 				}
-				openning = true;
+				loading = true;
 
 				WWW request = new WWW (url);
 				yield return request;
@@ -57,7 +57,7 @@ public class MoreAppsPopup : MonoBehaviour
 
 				// Set even when the request failed, so Open will not trigger another load.
 				alreadyLoad = true;
-				openning = false;
+				loading = false;
 
 				// Populate runs after a one-second delay, when the catalog arrived.
 				yield return new WaitForSeconds (1f);

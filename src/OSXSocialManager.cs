@@ -102,10 +102,10 @@ public class OSXSocialManager : MonoBehaviour {
 				// Example: "3,Cancelled" gives code 3 and description "Cancelled". The split is on
 				// every comma, so the description stops at the second comma. A message with no
 				// comma or with a non-numeric code throws.
-				string[] Erromassage = message.Split(","[0]);
+				string[] errorParts = message.Split(","[0]);
 				
-				var code = System.Convert.ToInt32(Erromassage[0]);
-				var description = Erromassage[1];
+				var code = System.Convert.ToInt32(errorParts[0]);
+				var description = errorParts[1];
 				
 				OSX_Error e = new OSX_Error();
 				e.code = code;
@@ -129,10 +129,10 @@ public class OSXSocialManager : MonoBehaviour {
 				res = new OSX_Result(result);
 			} else {
 				res = new OSX_Result(result);
-				string[] Erromassage = message.Split(","[0]);
+				string[] errorParts = message.Split(","[0]);
 				
-				var code = System.Convert.ToInt32(Erromassage[0]);
-				var description = Erromassage[1];
+				var code = System.Convert.ToInt32(errorParts[0]);
+				var description = errorParts[1];
 				
 				OSX_Error e = new OSX_Error();
 				e.code = code;
@@ -156,10 +156,10 @@ public class OSXSocialManager : MonoBehaviour {
 				res = new OSX_Result(result);
 			} else {
 				res = new OSX_Result(result);
-				string[] Erromassage = message.Split(","[0]);
+				string[] errorParts = message.Split(","[0]);
 				
-				var code = System.Convert.ToInt32(Erromassage[0]);
-				var description = Erromassage[1];
+				var code = System.Convert.ToInt32(errorParts[0]);
+				var description = errorParts[1];
 				
 				OSX_Error e = new OSX_Error();
 				e.code = code;

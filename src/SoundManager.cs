@@ -50,16 +50,16 @@ public class SoundManager : MonoBehaviour {
 		audioSource.volume = 0f;
 		audioSource.Play ();
 		
-		float _volume = 0f;
-		while (_volume < volume)
+		float currentVolume = 0f;
+		while (currentVolume < volume)
 		{
 			// A fade-out or another sound started on the source meanwhile lowers the volume.
-			if (audioSource.volume < _volume)
+			if (audioSource.volume < currentVolume)
 				yield break;
 			// The volume rises 0.3 per second, so reaching 0.6 takes about two seconds. A target
 			// of zero or less skips the loop.
-			_volume += 0.3f * Time.deltaTime;
-			audioSource.volume = _volume;
+			currentVolume += 0.3f * Time.deltaTime;
+			audioSource.volume = currentVolume;
 			yield return null;
 		}
 		audioSource.volume = volume;

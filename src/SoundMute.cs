@@ -11,8 +11,8 @@ public class SoundMute : MonoBehaviour {
 	public Sprite sound_on;	
 	
 	void Start () {
-		int x = MyPlayerPrefs.GetInt("sound_mute",0);
-		bmute = (x==1);
+		int savedMute = MyPlayerPrefs.GetInt("sound_mute",0);
+		bmute = (savedMute==1);
 		SoundCheck();		
 	}
 	
@@ -22,10 +22,10 @@ public class SoundMute : MonoBehaviour {
 	}
 	
 	public void ToggleSound() {
-		int sound = 0; 
+		int mute = 0; 
 		bmute = !bmute;
-		if(bmute) sound=1; else sound = 0;
-		MyPlayerPrefs.SetInt("sound_mute",sound);
+		if(bmute) mute=1; else mute = 0;
+		MyPlayerPrefs.SetInt("sound_mute",mute);
 		SoundCheck();
 	}
 	

@@ -60,11 +60,11 @@ public class Support : MonoBehaviour {
 		reponses = null;
 		actions = null;
 		
-		List<GameObject> children2 = new List<GameObject>();
+		List<GameObject> children = new List<GameObject>();
 		foreach (Transform child in SupportPopupGrid.transform ) {
-			children2.Add(child.gameObject);
+			children.Add(child.gameObject);
 		}
-		children2.ForEach(child => Destroy(child));
+		children.ForEach(child => Destroy(child));
 			
 		
 		EventSystem.current.SetSelectedGameObject(GameObject.Find("MenuBtn"));		

@@ -12,14 +12,14 @@ public class TimeConsumingFilleul : MonoBehaviour {
 	void Update () {
 		timeElapse += Time.deltaTime;
 		if(timeElapse > 6) timeElapse = 0;
-		int n = HistoireGoogleFU.GetInstance().TimeConsumingNbFilleul;
-		int t = HistoireGoogleFU.GetInstance().TimeConsumingNbFilleulObjective;
-		if(n >= t)
+		int nbFilleul = HistoireGoogleFU.GetInstance().TimeConsumingNbFilleul;
+		int objective = HistoireGoogleFU.GetInstance().TimeConsumingNbFilleulObjective;
+		if(nbFilleul >= objective)
 			gameObject.transform.parent.gameObject.GetComponent<Button>().interactable = true;
 			
 		string s = i18n.GetInstance().getTranslation("TIME_CONSUMING_FILLEUL");
-		s = s.Replace("{X}",n.ToString());
-		s = s.Replace("{Y}",t.ToString());
+		s = s.Replace("{X}",nbFilleul.ToString());
+		s = s.Replace("{Y}",objective.ToString());
 		
 		this.gameObject.GetComponent<Text>().text = s;
 	}

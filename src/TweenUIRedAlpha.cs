@@ -26,19 +26,19 @@ public class TweenUIRedAlpha : MonoBehaviour {
 	public void PlayForward () {
 
 		played = true;
-		Hashtable hashPosition = new Hashtable();
-		hashPosition.Add("from", Origine);
-		hashPosition.Add("to", Destination);
-		hashPosition.Add("time", Duration);
-		hashPosition.Add("easetype", mode);
+		Hashtable args = new Hashtable();
+		args.Add("from", Origine);
+		args.Add("to", Destination);
+		args.Add("time", Duration);
+		args.Add("easetype", mode);
 		// iTween sends each tweened value by message name, so TweenedAlpha must keep its name and
 		// float parameter.
-		hashPosition.Add("onupdate", "TweenedAlpha");
+		args.Add("onupdate", "TweenedAlpha");
 		if (pingPong)
 		{
-			hashPosition.Add("oncomplete", "PlayReverse");
+			args.Add("oncomplete", "PlayReverse");
 		}
-		iTween.ValueTo(gameObject, hashPosition);
+		iTween.ValueTo(gameObject, args);
 
 		if (backButtonRegister)
 		{
@@ -50,17 +50,17 @@ public class TweenUIRedAlpha : MonoBehaviour {
 
 	public void PlayReverse () {
 		played = false;
-		Hashtable hashPosition = new Hashtable();
-		hashPosition.Add("from", Destination);
-		hashPosition.Add("to", Origine);
-		hashPosition.Add("time", Duration);
-		hashPosition.Add("easetype", mode);
-		hashPosition.Add("onupdate", "TweenedAlpha");
+		Hashtable args = new Hashtable();
+		args.Add("from", Destination);
+		args.Add("to", Origine);
+		args.Add("time", Duration);
+		args.Add("easetype", mode);
+		args.Add("onupdate", "TweenedAlpha");
 		if (pingPong)
 		{
-			hashPosition.Add("oncomplete", "PlayForward");
+			args.Add("oncomplete", "PlayForward");
 		}
-		iTween.ValueTo(gameObject, hashPosition);
+		iTween.ValueTo(gameObject, args);
 
 		if (backButtonRegister)
 		{

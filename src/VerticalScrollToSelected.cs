@@ -57,30 +57,30 @@ public class VerticalScrollToSelected : MonoBehaviour
 		
 		var itemPosition = m_RectTransform.localPosition - m_SelectedRectTransform.localPosition;
 		
-		// maxPosition2 is the scrollable range. currentY converts the current normalized position
-		// into the same units as newPosition2.
-		var maxPosition2 = m_ContentRectTransform.rect.height - m_RectTransform.rect.height;
+		// maxPosition is the scrollable range. currentY converts the current normalized position
+		// into the same units as selectedPosition.
+		var maxPosition = m_ContentRectTransform.rect.height - m_RectTransform.rect.height;
 		// Content no taller than the view has nowhere to scroll.
-		if (maxPosition2 <= 0)
+		if (maxPosition <= 0)
 			return;
-		var newPosition2 = m_ContentRectTransform.rect.height - itemPosition.y;
+		var selectedPosition = m_ContentRectTransform.rect.height - itemPosition.y;
 		
-		var currentY = m_ScrollRect.normalizedPosition.y * maxPosition2;
+		var currentY = m_ScrollRect.normalizedPosition.y * maxPosition;
 		
 		//rajouter de la marge		
-		var moitieHauteurVue = currentY - m_SelectedRectTransform.rect.height/2f;
-		var moitieHauteurVue2 = currentY + (m_SelectedRectTransform.rect.height/2f);
+		var lowerBound = currentY - m_SelectedRectTransform.rect.height/2f;
+		var upperBound = currentY + (m_SelectedRectTransform.rect.height/2f);
 				
-		// The target is newPosition2 plus half the item height in this branch, and minus half in
+		// The target is selectedPosition plus half the item height in this branch, and minus half in
 		// the next. For example, content 1000 and view 400 give a range of 600. With the view at y
-		// 0 and an item 100 tall at y -650, newPosition2 is 350 and currentY at 0.5 is 300. The
+		// 0 and an item 100 tall at y -650, selectedPosition is 350 and currentY at 0.5 is 300. The
 		// target is then 400, which normalizes to 0.667.
-		if (newPosition2 > moitieHauteurVue)
+		if (selectedPosition > lowerBound)
 		{
 			//item prend plus de moitié du haut
-			var diff = newPosition2 - moitieHauteurVue;
+			var diff = selectedPosition - lowerBound;
 			var newPosition = currentY + diff;
-			var newNormalizedPosition = newPosition / maxPosition2;
+			var newNormalizedPosition = newPosition / maxPosition;
 			
 			//don't adjust if already is close the position
 			if (!Mathf.Approximately(m_ScrollRect.verticalNormalizedPosition, newNormalizedPosition))
@@ -91,12 +91,12 @@ public class VerticalScrollToSelected : MonoBehaviour
 				m_ScrollRect.normalizedPosition = Vector2.Lerp(m_ScrollRect.normalizedPosition, new Vector2(0f,newNormalizedPosition), scrollSpeed * Time.deltaTime);				
 			}
 		}
-		else if (newPosition2 < moitieHauteurVue2)
+		else if (selectedPosition < upperBound)
 		{
 			//item prend plus de moitié du bas
-			var diff = newPosition2 - moitieHauteurVue2;
+			var diff = selectedPosition - upperBound;
 			var newPosition = currentY + diff;
-			var newNormalizedPosition = newPosition / maxPosition2;
+			var newNormalizedPosition = newPosition / maxPosition;
 			
 			//don't adjust if already is close the position
 			if (!Mathf.Approximately(m_ScrollRect.verticalNormalizedPosition, newNormalizedPosition))

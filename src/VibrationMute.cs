@@ -20,8 +20,8 @@ public class VibrationMute : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		instance = this;
-		int x = MyPlayerPrefs.GetInt("vibration_mute",0);
-		bmute = (x==1);
+		int savedMute = MyPlayerPrefs.GetInt("vibration_mute",0);
+		bmute = (savedMute==1);
 		VibrationCheck();		
 	}
 	
@@ -30,10 +30,10 @@ public class VibrationMute : MonoBehaviour {
 	}
 	
 	public void ToggleVibration() {
-		int vibration = 0; 
+		int mute = 0; 
 		bmute = !bmute;
-		if(bmute) vibration=1; else vibration = 0;
-		MyPlayerPrefs.SetInt("vibration_mute",vibration);
+		if(bmute) mute=1; else mute = 0;
+		MyPlayerPrefs.SetInt("vibration_mute",mute);
 		VibrationCheck();
 	}
 	

@@ -188,9 +188,9 @@ public class Wheel : MonoBehaviour {
    
     // Clearing the z component of the rotation quaternion removes the previous Z turn, so Arrival
     // is applied from a rest position instead of being added to the last spin.
-    Quaternion AngleZ = Roue.transform.rotation;
-    AngleZ.z = 0.0f;
-    Roue.transform.rotation = AngleZ;
+    Quaternion rotation = Roue.transform.rotation;
+    rotation.z = 0.0f;
+    Roue.transform.rotation = rotation;
 
     
     Roue.transform.Rotate(0f, 0f, Arrival); // here you access the transform of the object added to the script  
