@@ -80,11 +80,9 @@ public class Energie : MonoBehaviour {
                 PopupPasAssezEnergie();
                 HistoireGoogleFU.GetInstance().nextInProgress = false;
             }
-            return;
         }, delegate () {
             Loader.SetActive(false);
-            Alert.GetInstance().Display(new Alert.CallbackEventHandler(() => { Application.LoadLevelAsync("Main"); }), i18n.GetInstance().getTranslation("ERROR_CONNEXION_SERVER"));
-            return;
+            Alert.GetInstance().Display(() => { Application.LoadLevelAsync("Main"); }, i18n.GetInstance().getTranslation("ERROR_CONNEXION_SERVER"));
         });
     }
 

@@ -56,8 +56,6 @@ public class HorizontalScrollToSelected : MonoBehaviour
 
 		m_SelectedRectTransform = go.GetComponent<RectTransform>();
 
-		Vector3 posDif = m_RectTransform.localPosition - m_SelectedRectTransform.localPosition;
-
 		//Horizontal
 		float contentWidth = m_ContentRectTransform.rect.width - m_RectTransform.rect.width;
 		// Content no wider than the view has nowhere to scroll.
@@ -77,14 +75,14 @@ public class HorizontalScrollToSelected : MonoBehaviour
 			float newContentNormalizedPos = distContentPivotToNewPos / contentWidth;
 			
 			if (!Mathf.Approximately(m_ScrollRect.horizontalNormalizedPosition, newContentNormalizedPos))
-				m_ScrollRect.normalizedPosition = Vector2.Lerp(m_ScrollRect.normalizedPosition, new Vector2(newContentNormalizedPos, m_ScrollRect.verticalNormalizedPosition), scrollSpeed * Time.deltaTime);;
+				m_ScrollRect.normalizedPosition = Vector2.Lerp(m_ScrollRect.normalizedPosition, new Vector2(newContentNormalizedPos, m_ScrollRect.verticalNormalizedPosition), scrollSpeed * Time.deltaTime);
 		
 		}
 		// Below bottom
 		else if (selectedPivotDistanceToTop < selectedPivotDistanceToBottom2)
 		{
-			float distBottossmItemTop = selectedPivotDistanceToTop - selectedPivotDistanceToBottom2;
-			float distContentPivotToNewPos = contentPivotDistanceToTop + (distBottossmItemTop);
+			float distItemBottom = selectedPivotDistanceToTop - selectedPivotDistanceToBottom2;
+			float distContentPivotToNewPos = contentPivotDistanceToTop + distItemBottom;
 			float newContentNormalizedPos = distContentPivotToNewPos / contentWidth;
 			if (!Mathf.Approximately(m_ScrollRect.horizontalNormalizedPosition, newContentNormalizedPos))
 				m_ScrollRect.normalizedPosition = Vector2.Lerp(m_ScrollRect.normalizedPosition, new Vector2(newContentNormalizedPos, m_ScrollRect.verticalNormalizedPosition), scrollSpeed * Time.deltaTime);

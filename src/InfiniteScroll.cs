@@ -52,7 +52,7 @@ public class InfiniteScroll : MonoBehaviour {
 						if (first.position.x < Camera.main.transform.position.x) {
 								if (first.position.x + width < Camera.main.transform.position.x) {
 										
-										Transform last = (Transform)backgroundPart.Last.Value;
+										Transform last = backgroundPart.Last.Value;
 										Vector3 p = last.transform.position;
 
 										first.position = new Vector3 (p.x + width,first.position.y,first.position.z);
@@ -69,7 +69,7 @@ public class InfiniteScroll : MonoBehaviour {
 				if (first.position.x + width > Camera.main.transform.position.x + ScreenWidth) {
 					if (first.position.x > Camera.main.transform.position.x + ScreenWidth) {
 						
-						Transform last = (Transform)backgroundPart.Last.Value;
+						Transform last = backgroundPart.Last.Value;
 						Vector3 p = last.transform.position;
 						
 						first.position = new Vector3 (p.x - width,first.position.y,first.position.z);

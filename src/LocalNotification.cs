@@ -24,14 +24,12 @@ public class LocalNotification : MonoBehaviour
 
 	public static int LocalShedule(int sec, string msg, bool sound, int badges) {
 		Debug.LogWarning("local notif android "+msg);
-		int id;
 		AndroidNotificationConfiguration notif = new AndroidNotificationConfiguration( sec, "Hey", msg, string.Empty ) { extraData = string.Empty, groupKey = "comeback", smallIcon = "notif_small", largeIcon="notify"};
 		
 		notif.sound = sound;
 		notif.vibrate = true;
 		// Returns the plugin id, which callers save so they can cancel this notification later.
-		id = EtceteraAndroid.scheduleNotification( notif );
-		return id;
+		return EtceteraAndroid.scheduleNotification( notif );
 	}
 	public static void LocalSheduleGroup(int sec, string msg, bool sound, int badges) {
 		// Fires two seconds after members given the same delay and marks the summary for the

@@ -203,7 +203,7 @@ public class MiniGame : MonoBehaviour {
 					delegate(){
 						TurnRapide();
 				},
-					i18n.GetInstance().getTranslation("MINIGAME_STEP_WIN").Replace("$x", ((turnNumber*GainPerTurn)).ToString()),
+					i18n.GetInstance().getTranslation("MINIGAME_STEP_WIN").Replace("$x", (turnNumber*GainPerTurn).ToString()),
 					i18n.GetInstance().getTranslation("MINIGAME_PRENDRE"),
 					i18n.GetInstance().getTranslation("MINIGAME_GAGNER_PLUS")
 					);

@@ -34,9 +34,9 @@ public class MyGameAnalytics : MonoBehaviour
 	{
         // The amount is scaled to hundredths and truncated to int before the division by 100.0m,
         // through decimal, so 4.99 gives 499 (498.99997 in float) and a whole 3 gives 300.
-        int hu = (int)((decimal)amount * 100);
+        int hundredths = (int)((decimal)amount * 100);
 
-        UnityAnalytics.Transaction(name, hu / 100.0m, currency);
+        UnityAnalytics.Transaction(name, hundredths / 100.0m, currency);
 
         // Google Analytics receives the raw float amount, with zero shipping and tax. The
         // transaction id is the device id plus a new GUID in its 32-digit N format, so every call
@@ -46,7 +46,7 @@ public class MyGameAnalytics : MonoBehaviour
 			//transaction ID
 			name,
 			//product Name
-            (double)amount,
+            amount,
 			//Price
 			0,
 			//Shipping

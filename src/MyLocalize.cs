@@ -27,9 +27,7 @@ public class MyLocalize : MonoBehaviour
 			key = lab.text;
 		}
 		
-		string tr;
-		
-		tr = Translator.getTranslation(key);
+		string tr = Translator.getTranslation(key);
 		
 		if (UpperCase == true)
 		{
@@ -38,7 +36,7 @@ public class MyLocalize : MonoBehaviour
 
 
 		// When the key is still empty, the label is left unchanged.
-		if ((!string.IsNullOrEmpty(key)))
+		if (!string.IsNullOrEmpty(key))
 		{
 			lab.text = tr;
 		}

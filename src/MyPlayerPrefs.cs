@@ -27,10 +27,10 @@ public class MyPlayerPrefs  {
 	public static void LoadKeys() {
 		// Splits on commas, so keys must not contain one. An empty keylist yields a single empty
 		// entry.
-		string[] k=PlayerPrefs.GetString ("keylist", string.Empty).Split(","[0]);
+		string[] entries=PlayerPrefs.GetString ("keylist", string.Empty).Split(","[0]);
 
-		foreach(string k_str in k)
-			KeyList.Add (k_str);
+		foreach(string entry in entries)
+			KeyList.Add (entry);
 	}
 
 	public static void DeleteKey(string key,string type)
@@ -40,8 +40,7 @@ public class MyPlayerPrefs  {
 		KeyList.Remove(key + "|" + type);
 		string[] temp = new string[KeyList.Count];  
 		KeyList.CopyTo(temp);  
-		string K_string = string.Join (",", temp);
-		PlayerPrefs.SetString ("keylist", K_string);
+		PlayerPrefs.SetString ("keylist", string.Join (",", temp));
 		if (cryptageActif)
 			ObscuredPrefs.DeleteKey (key);
 		else
@@ -56,8 +55,7 @@ public class MyPlayerPrefs  {
 
 		string[] temp = new string[KeyList.Count];  
 		KeyList.CopyTo(temp);  
-		string K_string = string.Join (",", temp);
-		PlayerPrefs.SetString ("keylist", K_string);
+		PlayerPrefs.SetString ("keylist", string.Join (",", temp));
 	}
 	
 	public static int GetInt(string key, int val) {

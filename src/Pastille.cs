@@ -21,9 +21,9 @@ public class Pastille : MonoBehaviour
 		// Example: an own count of 2 plus 3 from MiniGame shows "5", while GetBadge still returns
 		// 2.
 		if (MenuPastille)
-						i += MiniGame.GetInstance ().Pastille.GetComponent<Pastille> ().GetBadge ();
+			i += MiniGame.GetInstance ().Pastille.GetComponent<Pastille> ().GetBadge ();
 	
-	if (i > 0) {
+		if (i > 0) {
 			base.gameObject.SetActive (true);
 			base.transform.Find ("Text").GetComponent<Text> ().text = i.ToString ();
 		} else {

@@ -13,8 +13,7 @@ public class TransfertCompte : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		string unique = UniqueId.GetUniqueId();
-		MyCode.text = unique;
+		MyCode.text = UniqueId.GetUniqueId();
 	}
 	
 	public void AutoEmail() {

@@ -68,10 +68,7 @@ public class i18n {
       return s;
     }
 
-    if (s == string.Empty)
-    {
-      s = GetDefaultLangue();
-    }
+    s = GetDefaultLangue();
     saveLangue(s);
     return s;
   }
