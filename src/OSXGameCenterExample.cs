@@ -63,52 +63,52 @@ public class OSXGameCenterExample : MonoBehaviour {
 
 
 
-		// left holds the row's y coordinate and x holds the column. offsetX steps down by 35 and
-		// offsetY steps right by 205, so 200-wide buttons leave a 5-pixel gap between them.
-		int left = 100;
+		// y holds the row and x the column. offsetY steps down by 35 and offsetX steps right by
+		// 205, so 200-wide buttons leave a 5-pixel gap between them.
+		int y = 100;
 		int x = 5;
 		int margin = 40;
-		int wcount = 200;
-		int hcont = 30;
-		int offsetX = 35;
-		int offsetY = 205;
+		int buttonWidth = 200;
+		int buttonHeight = 30;
+		int offsetY = 35;
+		int offsetX = 205;
 
 
 
-		GUI.Label(new Rect(x, left, Screen.width, 40), "GameCneter Leaderboards");
-		left += margin;
-		if(GUI.Button(new Rect(x, left, wcount, hcont), "Show Leaderboards")) {
+		GUI.Label(new Rect(x, y, Screen.width, 40), "GameCneter Leaderboards");
+		y += margin;
+		if(GUI.Button(new Rect(x, y, buttonWidth, buttonHeight), "Show Leaderboards")) {
 			OSXGameCenterManager.showLeaderBoards();
 		}
-		left += offsetX;
-		if(GUI.Button(new Rect(x, left, wcount, hcont), "Show Leader Board1")) {
+		y += offsetY;
+		if(GUI.Button(new Rect(x, y, buttonWidth, buttonHeight), "Show Leader Board1")) {
 			OSXGameCenterManager.showLeaderBoard(leaderBoardId);
 		}
-		x += offsetY;
-		if (GUI.Button (new Rect (x, left, wcount, hcont), "Report Score LB 1")) {
+		x += offsetX;
+		if (GUI.Button (new Rect (x, y, buttonWidth, buttonHeight), "Report Score LB 1")) {
 			hiScore++;
 			OSXGameCenterManager.reportScore(9223372036854775000, leaderBoardId);
 		}
-		x += offsetY;
-		if (GUI.Button (new Rect (x, left, wcount, hcont), "Get Score LB 1")) {
+		x += offsetX;
+		if (GUI.Button (new Rect (x, y, buttonWidth, buttonHeight), "Get Score LB 1")) {
 			OSXGameCenterManager.loadCurrentPlayerScore(leaderBoardId, GCBoardTimeSpan.ALL_TIME, GCCollectionType.GLOBAL);
 		}
 
 		
 		x = 5;
-		left +=  offsetX;
+		y +=  offsetY;
 		 
-		if(GUI.Button(new Rect(x, left, wcount, hcont), "Show Leader Board2")) {
+		if(GUI.Button(new Rect(x, y, buttonWidth, buttonHeight), "Show Leader Board2")) {
 			OSXGameCenterManager.showLeaderBoard(leaderBoardId2);
 		}
 
-		x += offsetY;
-		if(GUI.Button(new Rect(x, left, wcount, hcont), "Show Leader Board2 Today")) {
+		x += offsetX;
+		if(GUI.Button(new Rect(x, y, buttonWidth, buttonHeight), "Show Leader Board2 Today")) {
 			OSXGameCenterManager.showLeaderBoard(leaderBoardId2, GCBoardTimeSpan.TODAY);
 		}
 		
-		x += offsetY;
-		if(GUI.Button(new Rect(x, left, wcount, hcont), "Report Score LB2")) {
+		x += offsetX;
+		if(GUI.Button(new Rect(x, y, buttonWidth, buttonHeight), "Report Score LB2")) {
 			hiScore++;
 			// A subscription is added on each click, and OnScoreSubmited removes it, so each
 			// report shows one message.
@@ -116,52 +116,52 @@ public class OSXGameCenterExample : MonoBehaviour {
 			OSXGameCenterManager.reportScore(hiScore, leaderBoardId2);
 		}
 
-		x += offsetY;
-		if (GUI.Button (new Rect (x, left, wcount, hcont), "Get Score LB 2")) {
+		x += offsetX;
+		if (GUI.Button (new Rect (x, y, buttonWidth, buttonHeight), "Get Score LB 2")) {
 			OSXGameCenterManager.loadCurrentPlayerScore(leaderBoardId2, GCBoardTimeSpan.ALL_TIME, GCCollectionType.GLOBAL);
 		}
 
-		x += offsetY;
-		if (GUI.Button (new Rect (x, left, wcount, hcont), "Send Challenge")) {
+		x += offsetX;
+		if (GUI.Button (new Rect (x, y, buttonWidth, buttonHeight), "Send Challenge")) {
 			OSXGameCenterManager.issueLeaderboardChallenge(leaderBoardId2, "Here is tiny challenge for you");
 		}
 
 
-		// Trace of left: 100 for the heading, then 140, 175 and 210 for the button rows, then +35
+		// Trace of y: 100 for the heading, then 140, 175 and 210 for the button rows, then +35
 		// and +40 gives 285 for the achievements heading and 325 for its row.
 		x = 5;
-		left += offsetX;
-		left += margin;
+		y += offsetY;
+		y += margin;
 
 		
-		GUI.Label(new Rect(x, left, Screen.width, 40), "GameCneter Achievements");
+		GUI.Label(new Rect(x, y, Screen.width, 40), "GameCneter Achievements");
 		
-		left += margin;
-		if(GUI.Button(new Rect(x, left, wcount, hcont), "Show Achievements")) {
+		y += margin;
+		if(GUI.Button(new Rect(x, y, buttonWidth, buttonHeight), "Show Achievements")) {
 			OSXGameCenterManager.showAchievements();
 		}
 
-		x += offsetY;
-		if(GUI.Button(new Rect(x, left, wcount, hcont), "Reset Achievements")) {
+		x += offsetX;
+		if(GUI.Button(new Rect(x, y, buttonWidth, buttonHeight), "Reset Achievements")) {
 			OSXGameCenterManager.resetAchievements();
 		}
 
 
-		x += offsetY;
-		if(GUI.Button(new Rect(x, left, wcount, hcont), "Submit Achievements1")) {
+		x += offsetX;
+		if(GUI.Button(new Rect(x, y, buttonWidth, buttonHeight), "Submit Achievements1")) {
 			// Adds 2.432 to the locally known progress on each click. For example, a stored
 			// progress of 10 submits 12.432.
 			OSXGameCenterManager.submitAchievement(OSXGameCenterManager.getAchievementProgress(TEST_ACHIEVEMENT_1_ID) + 2.432f, TEST_ACHIEVEMENT_1_ID);
 		}
 
-		x += offsetY;
-		if(GUI.Button(new Rect(x, left, wcount, hcont), "Submit Achievements2")) {
+		x += offsetX;
+		if(GUI.Button(new Rect(x, y, buttonWidth, buttonHeight), "Submit Achievements2")) {
 			// Always submits the fixed value 88.66, so repeated clicks send the same progress.
 			OSXGameCenterManager.submitAchievement(88.66f, TEST_ACHIEVEMENT_2_ID, false);
 		}
 
-		x += offsetY;
-		if (GUI.Button (new Rect (x, left, wcount, hcont), "Send Challenge")) {
+		x += offsetX;
+		if (GUI.Button (new Rect (x, y, buttonWidth, buttonHeight), "Send Challenge")) {
 			OSXGameCenterManager.issueAchievementChallenge(TEST_ACHIEVEMENT_1_ID, "Here is tiny challenge for you");
 		}
 
@@ -169,7 +169,7 @@ public class OSXGameCenterExample : MonoBehaviour {
 
 		// Anchored to the bottom-right corner: 205 in from the right and 35 up from the bottom, so
 		// the 200x30 button sits 5 pixels in from each edge.
-		if (GUI.Button (new Rect (Screen.width - offsetY, Screen.height - offsetX, 200, 30), "FriendsLoad examples")) {
+		if (GUI.Button (new Rect (Screen.width - offsetX, Screen.height - offsetY, buttonWidth, buttonHeight), "FriendsLoad examples")) {
 		 	// LoadLevel finds the scene by name only if that scene is included in the build
 		 	// settings.
 		 	Application.LoadLevel("FriendsLoadExamples");

@@ -16,41 +16,39 @@ public class OSXMarketExample : MonoBehaviour {
 
 
 		int x = 5;
-		int left = 5;
+		int y = 5;
 		int margin = 40;
-		int wcount = 200;
-		int hcont = 30;
+		int buttonWidth = 200;
+		int buttonHeight = 30;
 		int offsetX = 205;
-		// Here offsetX moves right by 205 and offsetY moves down by 35, the reverse of the Game
-		// Center demo's names.
 		int offsetY = 35;
 		
 		
-		GUI.Label(new Rect(x, left, Screen.width, 40), "In-App Purchases");
+		GUI.Label(new Rect(x, y, Screen.width, 40), "In-App Purchases");
 		
-		left += margin;
+		y += margin;
 
 
-		if(GUI.Button(new Rect(x, left, wcount, hcont), "Perfrom Buy")) {
+		if(GUI.Button(new Rect(x, y, buttonWidth, buttonHeight), "Perfrom Buy")) {
 			OSXPaymentManagerExample.buyItem(OSXPaymentManagerExample.SMALL_PACK);
 		}
 
 
 		x += offsetX;
-		if(GUI.Button(new Rect(x, left, wcount, hcont), "Perfrom Buy2")) {
+		if(GUI.Button(new Rect(x, y, buttonWidth, buttonHeight), "Perfrom Buy2")) {
 			OSXPaymentManagerExample.buyItem(OSXPaymentManagerExample.NC_PACK);
 		}
 		
 		x += offsetX;
-		if(GUI.Button(new Rect(x, left, wcount, hcont), "Restore Purshases")) {
+		if(GUI.Button(new Rect(x, y, buttonWidth, buttonHeight), "Restore Purshases")) {
 			OSXInAppPurchaseManager.instance.restorePurchases();		
 		}
 
 
 		x = 5;
-		left += offsetY;
+		y += offsetY;
 
-		if(GUI.Button(new Rect(x, left, wcount, hcont), "Verifay Last Purshase")) {
+		if(GUI.Button(new Rect(x, y, buttonWidth, buttonHeight), "Verifay Last Purshase")) {
 			OSXInAppPurchaseManager.instance.verifyLastPurchase("https://sandbox.itunes.apple.com/verifyReceipt");		
 		}
 

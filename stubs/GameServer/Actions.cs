@@ -1,4 +1,4 @@
-// A stand-in for the game's server: the gateway.php actions of PROTOCOL.md §4 on the per-player state.
+// A stand-in for the game's server: the gateway.php actions on the per-player state.
 using System.Collections.Specialized;
 using System.Text.Json;
 

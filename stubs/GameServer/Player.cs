@@ -1,4 +1,4 @@
-// A stand-in for the game's server: the in-memory state of one player (PROTOCOL.md §3).
+// A stand-in for the game's server: the in-memory state of one player.
 namespace GameServer;
 
 public class Player
