@@ -26,7 +26,7 @@ public class OSXPaymentManagerExample  {
 			
 			OSXInAppPurchaseManager.instance.OnTransactionComplete += OnTransactionComplete;
 			OSXInAppPurchaseManager.instance.OnRestoreComplete += onRestoreTransaction;
-			OSXInAppPurchaseManager.instance.OnVerificationComplete += onVerificationResponse;
+			OSXInAppPurchaseManager.instance.OnVerificationComplete += onVerificationResponce;
 			OSXInAppPurchaseManager.instance.OnStoreKitInitComplete += onStoreKitInited;
 
 			IsInited = true;
@@ -74,19 +74,19 @@ public class OSXPaymentManagerExample  {
 	//  EVENTS
 	//--------------------------------------
 	
-	static void OnTransactionComplete (OSXStoreKitResponse response) {
-		Debug.Log("OnTransactionComplete: "  + response.productIdentifier);
-		Debug.Log("OnTransactionComplete: state: "  + response.state);
+	static void OnTransactionComplete (OSXStoreKitResponse responce) {
+		Debug.Log("OnTransactionComplete: "  + responce.productIdentifier);
+		Debug.Log("OnTransactionComplete: state: "  + responce.state);
 		
 		
-		switch(response.state) {
+		switch(responce.state) {
 			
 			
 		// Purchased and Restored share the unlock path. Deferred and Failed only log and then show
 		// the popup below.
 		case OSXInAppPurchaseState.Purchased:
 		case OSXInAppPurchaseState.Restored:
-			UnlockProducts(response.productIdentifier);
+			UnlockProducts(responce.productIdentifier);
 			break;
 			
 		case OSXInAppPurchaseState.Deferred:
@@ -98,7 +98,7 @@ public class OSXPaymentManagerExample  {
 			break;
 		}
 			
-		OSXMessage.Create("Store Kit Response", "product " + response.productIdentifier + " state: " + response.state.ToString());
+		OSXMessage.Create("Store Kit Response", "product " + responce.productIdentifier + " state: " + responce.state.ToString());
 	}
 	
 	static void onRestoreTransaction(OSX_Result result) {
@@ -112,10 +112,10 @@ public class OSXPaymentManagerExample  {
 		}
 	}
 	
-	static void onVerificationResponse(OSXStoreKitVerificationResponse response) {
+	static void onVerificationResponce(OSXStoreKitVerificationResponse responce) {
 
-		OSXMessage.Create("Verification", "Transaction verification status: " + response.status.ToString());
-		Debug.Log("ORIGINAL JSON ON: " + response.originalJSON);
+		OSXMessage.Create("Verification", "Transaction verification status: " + responce.status.ToString());
+		Debug.Log("ORIGINAL JSON ON: " + responce.originalJSON);
 
 	}
 	
